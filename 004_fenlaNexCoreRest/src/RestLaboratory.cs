@@ -209,6 +209,7 @@ namespace fenlaNex.Core.Rest
                 RemoteImplementationType.Api, ApiVersion.Version2,
                 RemoteControllerName, "SendInquiry", new SendInquiryRequest
                 {
+                    Token = Framework.AuthenticationToken,
                     EMail = mail,
                     SenderId = senderId,
                     Message = message,
@@ -375,6 +376,7 @@ namespace fenlaNex.Core.Rest
                 RemoteImplementationType.Api, ApiVersion.Version2,
                 RemoteControllerName, "SendInquiry", new SendInquiryRequest
                 {
+                    Token = Framework.AuthenticationToken,
                     EMail = mail,
                     SenderId = senderId,
                     Message = message,

@@ -68,7 +68,7 @@ namespace fenlaNex.Core.Rest
 		/// </summary>
 		public Core.Service.V1.LaboratoryContact.SetOrderByIdsResponse SetOrderByIds(int laboratoryId, int[] orderedLaboratoryContactIds)
 		{
-			return Framework.CallRestFunction<Core.Service.V1.LaboratoryContact.SetOrderByIdsResponse>(RemoteImplementationType.Service, 1, RemoteControllerName, "SetOrderByIds", new Core.Service.V1.LaboratoryContact.SetOrderByIdsRequest() { Token = Framework.AuthenticationToken, OrderedLaboratoryContactIds = orderedLaboratoryContactIds });
+			return Framework.CallRestFunction<Core.Service.V1.LaboratoryContact.SetOrderByIdsResponse>(RemoteImplementationType.Service, 1, RemoteControllerName, "SetOrderByIds", new Core.Service.V1.LaboratoryContact.SetOrderByIdsRequest() { Token = Framework.AuthenticationToken, LaboratoryId = laboratoryId, OrderedLaboratoryContactIds = orderedLaboratoryContactIds });
 		}
 
 		public async Task<Core.Service.V1.LaboratoryContact.GetByIdResponse> GetByIdAsync(int id)
@@ -96,7 +96,7 @@ namespace fenlaNex.Core.Rest
 		/// </summary>
 		public async Task<Core.Service.V1.LaboratoryContact.SetOrderByIdsResponse> SetOrderByIdsAsync(int laboratoryId, int[] orderedLaboratoryContactIds)
 		{
-			return await Framework.CallRestFunctionAsync<Core.Service.V1.LaboratoryContact.SetOrderByIdsResponse>(RemoteImplementationType.Service, 1, RemoteControllerName, "SetOrderByIds", new Core.Service.V1.LaboratoryContact.SetOrderByIdsRequest() { Token = Framework.AuthenticationToken, OrderedLaboratoryContactIds = orderedLaboratoryContactIds });
+			return await Framework.CallRestFunctionAsync<Core.Service.V1.LaboratoryContact.SetOrderByIdsResponse>(RemoteImplementationType.Service, 1, RemoteControllerName, "SetOrderByIds", new Core.Service.V1.LaboratoryContact.SetOrderByIdsRequest() { Token = Framework.AuthenticationToken, LaboratoryId = laboratoryId, OrderedLaboratoryContactIds = orderedLaboratoryContactIds });
 		}
 	}
 }

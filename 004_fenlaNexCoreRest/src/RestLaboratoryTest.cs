@@ -108,13 +108,13 @@ namespace fenlaNex.Core.Rest
         /// </remarks>
         public async Task<CreateByTemplateResponse> CreateByTemplateAsync(GetByIdResponse.LaboratoryTestInfo laboratoryTest)
         {
-            // The request object is created with no fields set.
+            // The request carries the token and the template.
             return await Framework.CallRestFunctionAsync<CreateByTemplateResponse>(
                 RemoteImplementationType.Service,
                 1,
                 RemoteControllerName,
                 "CreateByTemplate",
-                new CreateByTemplateRequest()
+                new CreateByTemplateRequest() { Token = Framework.AuthenticationToken, LaboratoryTest = laboratoryTest }
                 );
         }
 
@@ -410,13 +410,13 @@ namespace fenlaNex.Core.Rest
         /// </remarks>
         public CreateByTemplateResponse CreateByTemplate(GetByIdResponse.LaboratoryTestInfo laboratoryTest)
         {
-            // This uses the same route and empty request object as CreateByTemplateAsync.
+            // This uses the same route and request fields as CreateByTemplateAsync.
             return Framework.CallRestFunction<CreateByTemplateResponse>(
                 RemoteImplementationType.Service,
                 1,
                 RemoteControllerName,
                 "CreateByTemplate",
-                new CreateByTemplateRequest()
+                new CreateByTemplateRequest() { Token = Framework.AuthenticationToken, LaboratoryTest = laboratoryTest }
                 );
         }
 

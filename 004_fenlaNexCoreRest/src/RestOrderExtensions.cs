@@ -20,10 +20,10 @@ namespace fenlaNex.Core.Rest
     {
         /// <summary>
         /// The optional arguments keep their defaults here: empty strings for sender, doctor and
-        /// push connection, InitStep.Default, DocumentFormat.PDF and a null user agent. Changing a
+        /// push connection, InitStep.NewOrder, DocumentFormat.Pdf and a null user agent. Changing a
         /// default here changes what every caller that leaves the argument out sends.
         /// </summary>
-        public static async Task<OrderPrepareResponse> PrepareAsync(this IOrder order, string username, string password, string deviceKey, string deviceName, string deviceModel, string operatingSystem, string operatingSystemVersion, string additionalInformation, string creatorIdent, string creatorType, string creatorFriendlyName, OrderPrepare[] orderData, LayoutEngine layoutEngine, string senderId = "", string doctorId = "", InitStep entryPoint = InitStep.Default, string pushConnectionId = "", DocumentFormat documentFormat = DocumentFormat.PDF, string userAgent = null) { return await ((RestOrder)order).PrepareAsync(username, password, deviceKey, deviceName, deviceModel, operatingSystem, operatingSystemVersion, additionalInformation, creatorIdent, creatorType, creatorFriendlyName, orderData, layoutEngine, senderId, doctorId, entryPoint, pushConnectionId, documentFormat, userAgent); }
+        public static async Task<OrderPrepareResponse> PrepareAsync(this IOrder order, string username, string password, string deviceKey, string deviceName, string deviceModel, string operatingSystem, string operatingSystemVersion, string additionalInformation, string creatorIdent, string creatorType, string creatorFriendlyName, OrderPrepare[] orderData, LayoutEngine layoutEngine, string senderId = "", string doctorId = "", InitStep entryPoint = InitStep.NewOrder, string pushConnectionId = "", DocumentFormat documentFormat = DocumentFormat.Pdf, string userAgent = null) { return await ((RestOrder)order).PrepareAsync(username, password, deviceKey, deviceName, deviceModel, operatingSystem, operatingSystemVersion, additionalInformation, creatorIdent, creatorType, creatorFriendlyName, orderData, layoutEngine, senderId, doctorId, entryPoint, pushConnectionId, documentFormat, userAgent); }
         /// <summary>
         /// Unlike PrepareAsync, layoutEngine comes before additionalInformation here, and the
         /// arguments are passed on in that same order.
@@ -48,9 +48,9 @@ namespace fenlaNex.Core.Rest
         public static async Task<Service.V1.Order.UpdateByIdResponse> UpdateByIdAsync(this IOrder _order, GetByIdResponse.OrderInfo order, bool ignoreModification = false) { return await ((RestOrder)_order).UpdateByIdAsync(order, ignoreModification); }
         public static async Task<Service.V1.Order.ApproveByIdResponse> ApproveByIdAsync(this IOrder order, int orderId) { return await ((RestOrder)order).ApproveByIdAsync(orderId); }
         /// <summary>
-        /// When no cancellation option is given, CancellationOptionType.Default is sent.
+        /// When no cancellation option is given, CancellationOptionType.CancelExistingOrders is sent.
         /// </summary>
-        public static async Task<Service.V1.Order.GetListByMultipleOrderGuidResponse> GetListByMultipleOrderGuidAsync(this IOrder order, string multipleOrderGuid, GetListByMultipleOrderGuidRequest.CancellationOptionType cancellationOption = GetListByMultipleOrderGuidRequest.CancellationOptionType.Default) { return await ((RestOrder)order).GetListByMultipleOrderGuidAsync(multipleOrderGuid, cancellationOption); }
+        public static async Task<Service.V1.Order.GetListByMultipleOrderGuidResponse> GetListByMultipleOrderGuidAsync(this IOrder order, string multipleOrderGuid, GetListByMultipleOrderGuidRequest.CancellationOptionType cancellationOption = GetListByMultipleOrderGuidRequest.CancellationOptionType.CancelExistingOrders) { return await ((RestOrder)order).GetListByMultipleOrderGuidAsync(multipleOrderGuid, cancellationOption); }
         public static async Task<GetUnsignedDimusDocumentListResponse> GetUnsignedDimusDocumentListAsync(this IOrder order, int[] senderIds) { return await ((RestOrder)order).GetUnsignedDimusDocumentListAsync(senderIds); }
         public static async Task<FetchDocumentResponse> FetchDocumentAsync(this IOrder order, int documentId) { return await ((RestOrder)order).FetchDocumentAsync(documentId); }
         public static async Task<DimusDocumentSigningFeedbackResponse> DimusDocumentSigningFeedbackAsync(this IOrder order, DimusDocumentSigningFeedbackRequest.DocumentFeedbackInfo[] documentFeedbacks) { return await ((RestOrder)order).DimusDocumentSigningFeedbackAsync(documentFeedbacks); }

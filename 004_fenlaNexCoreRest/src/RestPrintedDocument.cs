@@ -59,8 +59,7 @@ namespace fenlaNex.Core.Rest
                     });
 
         /// <summary>
-        /// The request carries only the token and SigningStatus. senderIds is not copied into it,
-        /// so it does not reach the service from this call.
+        /// The request carries the token, the sender ids and SigningStatus.
         /// </summary>
         public async Task<PrintedDocumentService.GetListByMultipleSenderIdsResponse> GetListByMultipleSenderIdsAsync(int[] senderIds, Common.PrintedDocument.SigningStatus[] signingStatus)
         => await Framework.CallRestFunctionAsync<PrintedDocumentService.GetListByMultipleSenderIdsResponse>(
@@ -70,7 +69,7 @@ namespace fenlaNex.Core.Rest
                     nameof(GetListByMultipleSenderIds),
                     new PrintedDocumentService.GetListByMultipleSenderIdsRequest
                     {
-                        Token = Framework.AuthenticationToken, SigningStatus = signingStatus
+                        Token = Framework.AuthenticationToken, SenderIds = senderIds, SigningStatus = signingStatus
                     });
 
         /// <summary>
@@ -150,8 +149,7 @@ namespace fenlaNex.Core.Rest
                 });
 
         /// <summary>
-        /// As in the asynchronous form, only the token and signingStatus are put into the request;
-        /// senderIds is not sent.
+        /// As in the asynchronous form, the token, senderIds and signingStatus are put into the request.
         /// </summary>
         public PrintedDocumentService.GetListByMultipleSenderIdsResponse GetListByMultipleSenderIds(int[] senderIds, Common.PrintedDocument.SigningStatus[] signingStatus)
         => Framework.CallRestFunction<PrintedDocumentService.GetListByMultipleSenderIdsResponse>(
@@ -161,7 +159,7 @@ namespace fenlaNex.Core.Rest
                 nameof(GetListByMultipleSenderIds),
                 new PrintedDocumentService.GetListByMultipleSenderIdsRequest
                 {
-                    Token = Framework.AuthenticationToken, SigningStatus = signingStatus
+                    Token = Framework.AuthenticationToken, SenderIds = senderIds, SigningStatus = signingStatus
                 });
 
         /// <summary>

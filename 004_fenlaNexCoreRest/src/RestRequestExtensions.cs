@@ -18,11 +18,11 @@ namespace fenlaNex.Core.Rest
         public static async Task<Service.V1.Request.UpdateByIdResponse> UpdateByIdAsync(this Api.IRequest _request, GetByIdResponse.RequestInfo request) { return await ((RestRequest)_request).UpdateByIdAsync(request); }
         public static async Task<GetListByLaboratoryIdResponse> GetListByLaboratoryIdAsync(this Api.IRequest request, int laboratoryId) { return await ((RestRequest)request).GetListByLaboratoryIdAsync(laboratoryId); }
         /// <summary>
-        /// Optional arguments default to a null requestIds array, RequestBehavior.All and
-        /// SearchSpecialPurposeFlag.All. These defaults are what gets sent whenever a caller leaves
+        /// Optional arguments default to a null requestIds array, RequestBehavior.None and
+        /// SearchSpecialPurposeFlag.None. These defaults are what gets sent whenever a caller leaves
         /// them out.
         /// </summary>
-        public static async Task<GetListForLaboratoryBySearchCriteriaResponse> GetListForLaboratoryBySearchCriteriaAsync(this Api.IRequest request, int laboratoryId, string searchTerm, GetListForLaboratoryBySearchCriteriaRequest.SearchBehavior behavior, int[] requestIds = null, GetListForLaboratoryBySearchCriteriaRequest.RequestBehavior requestIdBehavior = GetListForLaboratoryBySearchCriteriaRequest.RequestBehavior.All, GetListForLaboratoryBySearchCriteriaRequest.SearchSpecialPurposeFlag specialPurpose = GetListForLaboratoryBySearchCriteriaRequest.SearchSpecialPurposeFlag.All) { return await ((RestRequest)request).GetListForLaboratoryBySearchCriteriaAsync(laboratoryId, searchTerm, behavior, requestIds, requestIdBehavior, specialPurpose); }
+        public static async Task<GetListForLaboratoryBySearchCriteriaResponse> GetListForLaboratoryBySearchCriteriaAsync(this Api.IRequest request, int laboratoryId, string searchTerm, GetListForLaboratoryBySearchCriteriaRequest.SearchBehavior behavior, int[] requestIds = null, GetListForLaboratoryBySearchCriteriaRequest.RequestBehavior requestIdBehavior = GetListForLaboratoryBySearchCriteriaRequest.RequestBehavior.None, GetListForLaboratoryBySearchCriteriaRequest.SearchSpecialPurposeFlag specialPurpose = GetListForLaboratoryBySearchCriteriaRequest.SearchSpecialPurposeFlag.None) { return await ((RestRequest)request).GetListForLaboratoryBySearchCriteriaAsync(laboratoryId, searchTerm, behavior, requestIds, requestIdBehavior, specialPurpose); }
         public static async Task<RemoveFromMaterialsByIdResponse> RemoveFromMaterialsByIdAsync(this Api.IRequest request, int requestId) { return await ((RestRequest)request).RemoveFromMaterialsByIdAsync(requestId); }
         public static async Task<RemoveFromRequestDirectoriesByIdResponse> RemoveFromRequestDirectoriesByIdAsync(this Api.IRequest request, int requestId) { return await ((RestRequest)request).RemoveFromRequestDirectoriesByIdAsync(requestId); }
         /// <summary>

@@ -1,0 +1,4 @@
+namespace fenlaNex.Core.Api.V2.Response.InsuranceCoreData
+{
+    public class InsuranceCoreDataResponse { }
+}
