@@ -1,7 +1,6 @@
 using System;
 using System.Threading.Tasks;
 using fenlaNex.Core.Api;
-using fenlaNex.Core.Enums;
 using fenlaNex.Core.Rest;
 
 

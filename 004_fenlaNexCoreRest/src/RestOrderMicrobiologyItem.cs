@@ -3,7 +3,6 @@ using System.Threading.Tasks;
 
 
 using fenlaNex.Core.Api;
-using fenlaNex.Core.Enums;
 using fenlaNex.Core.Rest;
 
 
