@@ -29,6 +29,8 @@ namespace fenlaNex.Core.Api
         Task<ChangePasswordResponse> ChangePasswordAsync(string username, string oldPassword, string newPassword);
 
         Task<ResetPasswordResponse> ResetPasswordAsync(string username, string emailAddress);
+
+        Task ValidateSecondFactorAsync(string code, bool markDeviceAsTrusted);
     }
 
     /// <summary>
