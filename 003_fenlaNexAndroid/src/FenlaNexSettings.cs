@@ -1,6 +1,6 @@
 using System;
 using fenlaNex.Core;
-using fenlaNex_mobile.Android;
+using labGate_mobile.Android;
 using fenlaNex.Mobile;
 
 namespace fenlaNex.Android
@@ -9,7 +9,7 @@ namespace fenlaNex.Android
     /// Deployment-specific values for the app. Every stage-dependent property switches on
     /// DevelopmentMode, so changing that one value switches all of them together.
     /// </summary>
-    public class FenlaNexSettings : fenlaNex_mobile.Android.IAndroidSettings
+    public class FenlaNexSettings : labGate_mobile.Android.IAndroidSettings
     {
         /// <summary>
         /// Mode in which the app is running

@@ -1,5 +1,5 @@
 using Android.App;
-using fenlaNex_mobile.Android;
+using labGate_mobile.Android;
 
 namespace fenlaNex.Android
 {
@@ -10,7 +10,7 @@ namespace fenlaNex.Android
     [Activity(Theme = "@style/Theme.Splash", NoHistory = true, MainLauncher = true)]
     public class MainActivity : SplashActivity
     {
-        public override fenlaNex_mobile.Android.IAndroidSettings GetSettings()
+        public override labGate_mobile.Android.IAndroidSettings GetSettings()
         {
             return Settings;
         }

@@ -17,6 +17,13 @@ namespace Telvenor.Core.Android.Views
         Context context { get; }
         Paint paint { get; } = new Paint();
 
+        /// <summary>
+        /// A one-pixel line along the bottom, the row separator of a table cell.
+        /// </summary>
+        public BorderImageView(Context context, Color borderColor) : this(context, borderColor, 0, 0, 0, 1)
+        {
+        }
+
         public BorderImageView(Context context, Color borderColor, int left, int top, int right, int bottom) : base(context)
         {
             this.context = context;

@@ -16,6 +16,13 @@ namespace Telvenor.Core.Android.Views
         int bottom { get; set; }
         Paint paint { get; } = new Paint();
 
+        /// <summary>
+        /// A one-pixel line along the bottom, the row separator of a table cell.
+        /// </summary>
+        public BorderTextView(Context context, Color borderColor) : this(context, borderColor, 0, 0, 0, 1)
+        {
+        }
+
         public BorderTextView(Context context, Color borderColor, int left, int top, int right, int bottom) : base(context)
         {
             this.context = context;

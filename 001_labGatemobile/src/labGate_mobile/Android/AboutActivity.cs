@@ -53,10 +53,10 @@ namespace labGate_mobile.Android
 			TextView tv_global = global_view.FindViewById<TextView>(Resource.Id.tvSectionText);
 			TextView tv_global_data = global_title_view.FindViewById<TextView>(Resource.Id.tv_about_data);
 			// The resource string is a format pattern with the app name as argument {0}.
-			tv_global.Text = string.Format(this.Resources.GetString(Resource.String.webPortal), CurrentSettings.AppName);
+			tv_global.Text = string.Format(this.Resources.GetString(Resource.String.webPortal), Settings.CurrentSettings.AppName);
 			// Shows the service address from the current settings, so it always matches the portal
 			// the app talks to.
-			tv_global_data.Text = CurrentSettings.WebserviceUrl;
+			tv_global_data.Text = Settings.CurrentSettings.WebserviceUrl;
 			ll_about.AddView(global_view);
 			ll_about.AddView(global_title_view);
 

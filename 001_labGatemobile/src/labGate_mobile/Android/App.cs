@@ -10,18 +10,11 @@ using Android.Widget;
 using Newtonsoft.Json.Linq;
 using Telvenor.Core.Logging;
 using fenlaNex.Core.Api;
-using labGate2.Client.Rest;
-using fenlaNex.Core.Sdk;
 using fenlaNex.Core.Components;
-using fenlaNex.Core.Sdk.Components;
-using fenlaNex.Core.Sdk.Api;
 using fenlaNex.Core.Service.V1.Result;
 using fenlaNex.Core.Rest;
-using fenlaNex.Core.Rest.Api;
-using fenlaNex.Core.Rest.Api.Components;
 using Android.Preferences;
 
-using fenlaNex.Core.Components.Static;
 
 namespace labGate_mobile.Android
 {

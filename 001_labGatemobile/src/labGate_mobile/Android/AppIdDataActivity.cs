@@ -8,7 +8,6 @@ using Android.Views;
 using Android.Widget;
 using Android.Util;
 using fenlaNex.Core;
-using fenlaNex.Core.DataRepresentation;
 using telvenor.connection.device.eHealthTerminal.Data.eGK;
 using telvenor.connection.device;
 using telvenor.connection.device.eHealthTerminal.Data;

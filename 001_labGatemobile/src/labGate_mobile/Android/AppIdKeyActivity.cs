@@ -280,7 +280,7 @@ namespace labGate_mobile.Android
 				// "not supported" get their own messages.
 				switch (healthCardHelper.ErrorCode)
 				{
-					case Com.Seltavan.Android.Id100.Library.Health.HealthCardHelper.ErrorCardNotFound:
+					case Com.Seltavan.Android.Id100.Library.Health.HealthCardHelper.ErrorCodeNoCardPresent:
 						RunOnUiThread(() =>
 						{
 							Toast.MakeText(this,
@@ -288,7 +288,7 @@ namespace labGate_mobile.Android
 							ToastLength.Short).Show();
 						});
 						break;
-					case Com.Seltavan.Android.Id100.Library.Health.HealthCardHelper.ErrorCommandNotSupported:
+					case Com.Seltavan.Android.Id100.Library.Health.HealthCardHelper.ErrorCodeInvalidCard:
 						RunOnUiThread(() =>
 						{
 							Toast.MakeText(this,
@@ -328,7 +328,7 @@ namespace labGate_mobile.Android
 			{
 				switch (healthCardHelper.ErrorCode)
 				{
-					case Com.Seltavan.Android.Id100.Library.Health.HealthCardHelper.ErrorCardNotFound:
+					case Com.Seltavan.Android.Id100.Library.Health.HealthCardHelper.ErrorCodeNoCardPresent:
 						RunOnUiThread(() =>
 						{
 							Toast.MakeText(this,
@@ -336,7 +336,7 @@ namespace labGate_mobile.Android
 							ToastLength.Short).Show();
 						});
 						break;
-					case Com.Seltavan.Android.Id100.Library.Health.HealthCardHelper.ErrorCommandNotSupported:
+					case Com.Seltavan.Android.Id100.Library.Health.HealthCardHelper.ErrorCodeInvalidCard:
 						RunOnUiThread(() =>
 						{
 							Toast.MakeText(this,

@@ -3,7 +3,6 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 using labGate_mobile;
-using labGate_mobile.Droid;
 using fenlaNex.Core.Api.V2.Response.Laboratory;
 using fenlaNex.Core.Rest;
 using fenlaNex.Mobile;

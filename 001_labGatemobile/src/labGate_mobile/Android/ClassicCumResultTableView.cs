@@ -9,24 +9,17 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 
-using fenlaNex.Mobile.Api.ResultData;
+using static fenlaNex.Mobile.Api.ResultData;
 
 using Oxyplot = OxyPlot;
 using OxyPlot.Axes;
 using OxyPlot.Series;
-using OxyPlot.Data;
 
 using Telvenor.Core;
-using Telvenor.Core.Rest;
 using Telvenor.Core.Logging;
 
-using labGate_mobile.Data;
-using labGate_mobile.Configuration;
 
-using App.Data;
-using App.Data.Master;
 
-using App.Data.KeyValue;
 using Telvenor.Core.Android.Views;
 using Telvenor.Core.Android.Utilities;
 
@@ -160,4 +153,39 @@ namespace labGate_mobile.Android
         }
 
     }
+}
+
+namespace labGate_mobile.Android
+    {
+    using System.Collections.Generic;
+    using System.Drawing;
+    /// <summary>
+    /// Display data for one pathological flag: the arrow sign, a letter indicator and its colour.
+    /// </summary>
+    public struct PathoFlagProperty
+    {
+        public string Sign { get; set; }
+        public string Indicator { get; set; }
+        public Color IndicatorColor { get; set; }
+    }
+
+    public class PathoDictionary
+    {
+        public Dictionary<string, PathoFlagProperty> PathoProperties;
+        /// <summary>
+        /// Single and doubled flags map to the same arrow: "+" and "++" map to high, "-" and "--"
+        /// to low. Looking up any other key with the indexer throws KeyNotFoundException.
+        /// </summary>
+        public PathoDictionary()
+        {
+            PathoProperties = new Dictionary<string, PathoFlagProperty>();
+            PathoProperties.Add("+", new PathoFlagProperty { Indicator = "H", IndicatorColor = Color.Black, Sign = "↑" });
+            PathoProperties.Add("++", new PathoFlagProperty { Indicator = "H", IndicatorColor = Color.Black, Sign = "↑" });
+            PathoProperties.Add("-", new PathoFlagProperty { Indicator = "L", IndicatorColor = Color.Black, Sign = "↓" });
+            PathoProperties.Add("--", new PathoFlagProperty { Indicator = "L", IndicatorColor = Color.Black, Sign = "↓" });
+
+        }
+
+    }
+
 }

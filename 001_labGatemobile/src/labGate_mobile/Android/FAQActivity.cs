@@ -1,6 +1,5 @@
 using System;
 using System.Net;
-using Telvenor.Core.Dto;
 using System.Collections.Generic;
 using fenlaNex.Core.Api.V2.Response;
 using Android.App;

@@ -5,15 +5,11 @@ using Android.Runtime;
 using AndroidX.DrawerLayout.Widget;
 using fenlaNex.Core;
 using fenlaNex.Core.Api.V2.Response;
-using fenlaNex.Core.Models.Receiver;
 using Google.Android.Material.Tabs;
 using System.Collections.Generic;
 using Android.Text;
 using Android.Views;
 using Android.Widget;
-using fenlaNex.Core.Api.V2.Response.LaboratoryResponse;
-using fenlaNex.Core.Api.V2.Response.Samples;
-using fenlaNex.Core.Api.V2.Response.PerformedAnalysis;
 using fenlaNex.Core.Rest;
 using labGate_mobile.Android;
 

@@ -3,15 +3,11 @@ using Android.Content;
 using Android.OS;
 using AndroidX.DrawerLayout.Widget;
 using Google.Android.Material.BottomNavigation;
-using fenlaNex.Core.Api.V2.Response.LaboratoryResponse;
 using fenlaNex.Core.Rest;
 using fenlaNex.Core;
-using fenlaNex.Core.Models.Receiver;
 using Android.Text;
 using Android.Views;
 using Android.Widget;
-using fenlaNex.Core.Api.V2.Response.Samples;
-using fenlaNex.Core.Api.V2.Response.PerformedAnalysis;
 using Telvenor.Core.Logging;
 
 namespace labGate_mobile.Android

@@ -108,7 +108,7 @@ namespace labGate_mobile.Android
             et_phone = FindViewById<EditText>(Resource.Id.et_phone);
             et_mail = FindViewById<EditText>(Resource.Id.et_mail);
             cb_DataPrivacy = FindViewById<CheckBox>(Resource.Id.cb_DataPrivacy);
-            tv_labGateDataPrivacy = FindViewById<TextView>(Resource.Id.tv_labGateDataPrivacy);
+            tv_labGateDataPrivacy = FindViewById<TextView>(Resource.Id.tv_fenlaNexDataPrivacy);
             tv_DataPrivacyLink = FindViewById<TextView>(Resource.Id.tv_DataPrivacyLink);
             string cb_DataPrivacy_text = cb_DataPrivacy.Text;
             string tv_labGateDataPrivacy_text = tv_labGateDataPrivacy.Text;
@@ -349,7 +349,7 @@ namespace labGate_mobile.Android
                             // screen must parse them with the same culture.
                             activity.PutExtra("StartOfWeek", GetWeekStart().ToString());
                             activity.PutExtra("EndOfWeek", GetWeekEnd().ToString());
-                            activity.PutExtra("SearchType", ResultSearchType.Ungesehen.ToString());
+                            activity.PutExtra("SearchType", ResultSearchType.NotArchived.ToString());
                             activity.PutExtra("title", this.Resources.GetString(Resource.String.men_entry_orders_week));
                             // NewTask together with ClearTask removes this login screen from the
                             // back stack, so Back from the dashboard never returns here.

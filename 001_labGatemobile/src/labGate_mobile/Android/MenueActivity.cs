@@ -188,7 +188,7 @@ namespace labGate_mobile.Android
                     // gets them as DateTime.ToString() text in the current culture.
                     intent.PutExtra("StartOfWeek", GetTodayStart().ToString());
                     intent.PutExtra("EndOfWeek", GetTodayEnd().ToString());
-                    intent.PutExtra("SearchType", ResultSearchType.Standard.ToString());
+                    intent.PutExtra("SearchType", ResultSearchType.NotArchived.ToString());
                     intent.PutExtra("title", Resources.GetString(Resource.String.men_entry_orders_today));
                     // NewTask with ClearTask replaces the whole back stack, so Back from a result
                     // list leaves the app instead of returning to the previous list.
@@ -203,7 +203,7 @@ namespace labGate_mobile.Android
                     intent.PutExtra("days_in_past", 7);
                     intent.PutExtra("StartOfWeek", GetWeekStart().ToString());
                     intent.PutExtra("EndOfWeek", GetWeekEnd().ToString());
-                    intent.PutExtra("SearchType", ResultSearchType.Standard.ToString());
+                    intent.PutExtra("SearchType", ResultSearchType.NotArchived.ToString());
                     intent.PutExtra("title", Resources.GetString(Resource.String.men_entry_orders_week));
                     intent.SetFlags(ActivityFlags.NewTask | ActivityFlags.ClearTask);
                     prefEdit.PutInt("menu_value", 2); //0=none; 1=heute; 2=diese woche; 3=dieser Monat; 4=alle Befundanfragen; 6= Patienten; 7=Labor; 8=BID; 9=Neuigkeiten; 10=FAQ; 11= Über labgate; 12=Einstellungen; 13=Logout
@@ -216,7 +216,7 @@ namespace labGate_mobile.Android
                     intent.PutExtra("days_in_past", 31);
                     intent.PutExtra("StartOfWeek", GetMonthStart().ToString());
                     intent.PutExtra("EndOfWeek", GetMonthEnd().ToString());
-                    intent.PutExtra("SearchType", ResultSearchType.Standard.ToString());
+                    intent.PutExtra("SearchType", ResultSearchType.NotArchived.ToString());
                     intent.PutExtra("title", Resources.GetString(Resource.String.men_entry_orders_month));
                     intent.SetFlags(ActivityFlags.NewTask | ActivityFlags.ClearTask);
                     prefEdit.PutInt("menu_value", 3); //0=none; 1=heute; 2=diese woche; 3=dieser Monat; 4=alle Befundanfragen; 6= Patienten; 7=Labor; 8=BID; 9=Neuigkeiten; 10=FAQ; 11= Über labgate; 12=Einstellungen; 13=Logout
@@ -231,7 +231,7 @@ namespace labGate_mobile.Android
                     intent.PutExtra("days_in_past", 65535);
                     intent.PutExtra("StartOfWeek", "");
                     intent.PutExtra("EndOfWeek", "");
-                    intent.PutExtra("SearchType", ResultSearchType.Standard.ToString());
+                    intent.PutExtra("SearchType", ResultSearchType.NotArchived.ToString());
                     intent.PutExtra("title", Resources.GetString(Resource.String.men_entry_orders_all));
                     intent.SetFlags(ActivityFlags.NewTask | ActivityFlags.ClearTask);
                     prefEdit.PutInt("menu_value", 4); //0=none; 1=heute; 2=diese woche; 3=dieser Monat; 4=alle Befundanfragen; 6= Patienten; 7=Labor; 8=BID; 9=Neuigkeiten; 10=FAQ; 11= Über labgate; 12=Einstellungen; 13=Logout
@@ -310,7 +310,7 @@ namespace labGate_mobile.Android
                     Logger.Debug("Menu Item" + menuId);
                     prefEdit.PutInt("menu_value", 13); //0=none; 1=heute; 2=diese woche; 3=dieser Monat; 4=alle Befundanfragen; 6= Patienten; 7=Labor; 8=BID; 9=Neuigkeiten; 10=FAQ; 11= Über labgate; 12=Einstellungen; 13=Logout
                     prefEdit.Commit();
-                    Logout(logoutUser: false, stopService: true);
+                    Logout(isBackground: false, logoutButtonPressed: true);
                 }
                 // Runs after every selection, including logout, so the drawer never stays open
                 // over the next screen.
@@ -393,7 +393,7 @@ namespace labGate_mobile.Android
                     StartActivity(typeof(SettingsActivity));
                     return true;
                 case 2:
-                    Logout(logoutUser: false, stopService: true);
+                    Logout(isBackground: false, logoutButtonPressed: true);
                     return true;
                 // The home button toggles the drawer instead of going up, matching the menu icon
                 // set in SetActionBarButton.

@@ -260,8 +260,6 @@ namespace labGate_mobile.Android {
 
             SearchTypeString = Intent.GetStringExtra("SearchType");
             ActivityExtender.ExtendedDebugOut(SearchTypeString);
-            // If SearchType matches neither name, the property keeps the enum's default value. The
-            // counter handlers, however, treat anything other than NotArchived as Archived.
             if (SearchTypeString == ResultSearchType.NotArchived.ToString())
             {
                 SearchType = ResultSearchType.NotArchived;

@@ -4,7 +4,6 @@ using Android.OS;
 using Android.Runtime;
 using Android.Text;
 using fenlaNex.Core.Api.V2.Response.News;
-using Telvenor.Core.Shared.Rest;
 using Telvenor.Core.Logging;
 using OxyPlot.Annotations;
 using System.Linq;

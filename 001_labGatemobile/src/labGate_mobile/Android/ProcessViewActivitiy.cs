@@ -3,7 +3,6 @@ using System;
 using Android.OS;
 
 using fenlaNex.Core.Api.V2.Response;
-using fenlaNex.Core.Api.V2.Enums;
 using fenlaNex.Core.Api.V2.Request;
 using Android.App;
 namespace labGate_mobile.Android

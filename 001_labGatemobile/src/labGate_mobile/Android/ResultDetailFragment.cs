@@ -20,16 +20,13 @@ using AndroidX.Core.Content;
 using Markdig;
 using Google.Android.Material.AppBar;
 using fenlaNex.Core.Api;
-using fenlaNex.Core.Extensions;
 using fenlaNex.Core.Api.V2.Response;
 using static Telvenor.Core.Logging.LogService;
 using fenlaNex.Core.Rest;
 using fenlaNex.Mobile.Fonts;
 using OxyPlot.Xamarin.Android;
 using static fenlaNex.Mobile.DisplayUtils;
-using static fenlaNex.Mobile.EventUtils;
 using labGate_mobile.Android.Resources.Services.Settings;
-using labGate_mobile.Resources.Services.Settings;
 using Java.Util;
 
 namespace labGate_mobile.Android

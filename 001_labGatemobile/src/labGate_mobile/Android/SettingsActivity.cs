@@ -1,7 +1,6 @@
 using Android.App;
 using Android.Widget;
 using Android.OS;
-using Telvenor.Core.Dto;
 using Telvenor.Core.Logging;
 using Telvenor.Core.Service;
 using Android.Views;

@@ -9,16 +9,16 @@ namespace labGate_mobile.Android
 	/// Stores preferences in one private SharedPreferences file named after the app, so every key
 	/// shares a single namespace.
 	/// </summary>
-	class SettingsService : Settings.IAndroidSettingsService
+	class SettingsService : Resources.Services.Settings.IAndroidSettingsService
 	{
 
 		/// <summary>
 		/// Lazily created on first use and not locked, so every caller gets the same instance only
 		/// if the first call is on one thread.
 		/// </summary>
-		static Settings.IAndroidSettingsService instance;
+		static Resources.Services.Settings.IAndroidSettingsService instance;
 
-		public static Settings.IAndroidSettingsService GetInstance()
+		public static Resources.Services.Settings.IAndroidSettingsService GetInstance()
 		{
 			if(instance == null)
 				instance = new SettingsService();

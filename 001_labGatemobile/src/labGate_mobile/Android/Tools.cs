@@ -22,6 +22,10 @@ namespace labGate_mobile.Android
             return "Es geht";
         }
 
+        public static T ConvertJsonToObject<T>(string json) => fenlaNex.Core.Tools.ConvertJsonToObject<T>(json);
+        public static string ConvertObjectToJson(object value) => fenlaNex.Core.Tools.ConvertObjectToJson(value);
+        public static string CreatePhoneLink(string phone) => fenlaNex.Core.Tools.CreatePhoneLink(phone);
+
     }
 
 

@@ -1,6 +1,5 @@
 using fenlaNex.Core.Api.V2.Response;
 using fenlaNex.Core.Components;
-using fenlaNex.Core.Rest.Components;
 using fenlaNex.Core.Service.V1.Result;
 using labGate_mobile.Android;
 using System;

@@ -1,8 +1,8 @@
 using System;
 using Android.Views;
 using Android.Widget;
-using FixedTableView;
-using fenlaNex.Mobile.Api.ResultData;
+using static labGate_mobile.Android.FixedTableView;
+using static fenlaNex.Mobile.Api.ResultData;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;

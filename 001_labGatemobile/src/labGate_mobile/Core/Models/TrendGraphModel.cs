@@ -30,9 +30,9 @@ namespace labGate_mobile.Core.Models
 
         private void applySettings()
         {
-            this.Axes.Add(new DateTimeAxis(AxisPosition.Bottom, this.TitleForBottomAxis, null));
+            this.Axes.Add(new DateTimeAxis { Position = AxisPosition.Bottom, Title = this.TitleForBottomAxis, StringFormat = null });
             // The unit of the first point labels the value axis.
-            this.Axes.Add(new LinearAxis(AxisPosition.Left, this.points[0].Unit));
+            this.Axes.Add(new LinearAxis { Position = AxisPosition.Left, Title = this.points[0].Unit });
 
             LineSeries normMinSeries = new LineSeries() { Color = OxyColors.Red };
             LineSeries normMaxSeries = new LineSeries() { Color = OxyColors.Red };

@@ -17,6 +17,8 @@ namespace fenlaNex.Mobile.Logging.TcpLoggering
         /// </summary>
         public TcpLoggingWrapper(string hostIp, int port)
         {
+            HostIp = hostIp;
+            Port = port;
             logClient = new TcpClient();
 
             try

@@ -44,7 +44,7 @@ namespace fenlaNex.Mobile.Logging.TcpLogging
 
         /// <summary>
         /// Sends one JSON object ended by a NUL byte, which the receiver uses as a frame boundary.
-        /// The message is inserted unescaped, so quotes inside it produce invalid JSON.
+        /// The message is escaped as a JSON string, so quotes and backslashes inside it stay valid JSON.
         /// </summary>
         private void SendMessage(string level, string message)
         {
@@ -59,7 +59,7 @@ namespace fenlaNex.Mobile.Logging.TcpLogging
                 sb.Append(@",""TimeString"":""" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff") + @""", ");
                 sb.Append(@"""Level"":""" + level + @""", ");
 
-                sb.Append(@"""Message"":""" + message + @"""");
+                sb.Append(@"""Message"":""" + System.Web.HttpUtility.JavaScriptStringEncode(message) + @"""");
 
                 sb.Append("}");
                 sb.Append("\0");

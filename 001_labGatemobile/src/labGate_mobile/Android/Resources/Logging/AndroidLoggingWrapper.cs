@@ -18,8 +18,10 @@ namespace labGate_mobile.Android.Resources.Logging{
 				_logToConsole = value;
 				// Loggers created earlier are updated here, so flipping the switch takes effect
 				// for every type already handed out.
-				foreach(AndroidLogger logger in loggers.Values){
-					logger.LogToConsole = _logToConsole;
+				lock(loggers){
+					foreach(AndroidLogger logger in loggers.Values){
+						logger.LogToConsole = _logToConsole;
+					}
 				}
 			}
 		}
@@ -32,13 +34,15 @@ namespace labGate_mobile.Android.Resources.Logging{
 
 		public ILogger GetLogger(Type type){
 			// The key is the tag plus the type's full name, so asking twice for the same type
-			// returns the same logger instance.
-			if(!loggers.ContainsKey(this.Tag + "." + type)){
-				AndroidLogger newLogger = new AndroidLogger(this.Tag, type);
-				newLogger.LogToConsole = _logToConsole;
-				loggers.Add(this.Tag + "." + type, newLogger);
+			// returns the same logger instance. LoggingFactory asks at every call, from any thread, hence the lock.
+			lock(loggers){
+				if(!loggers.ContainsKey(this.Tag + "." + type)){
+					AndroidLogger newLogger = new AndroidLogger(this.Tag, type);
+					newLogger.LogToConsole = _logToConsole;
+					loggers.Add(this.Tag + "." + type, newLogger);
+				}
+				return loggers[this.Tag + "." + type];
 			}
-			return loggers[this.Tag + "." + type];
 		}
 	}
 }
