@@ -96,7 +96,7 @@ namespace Device
             switch (verb)
             {
                 case "show": return null;
-                case "tap": return OnUi(() => Find(id).PerformClick() ? null : "tap: nothing happened");
+                case "tap": return OnUi(() => Tapped(Find(id)).PerformClick() ? null : "tap: nothing happened");
                 case "longtap": return OnUi(() => Find(id).PerformLongClick() ? null : "longtap: nothing happened");
                 case "type": return OnUi(() => { var v = Find<TextView>(id); v.RequestFocus(); v.Text = arg; return null; });
                 case "check": return OnUi(() => { Find<CompoundButton>(id).Checked = On(arg, "on", "off"); return null; });
@@ -112,6 +112,8 @@ namespace Device
                     return OnUi(() =>
                     {
                         var v = Find(id);
+                        // swiping up a scroll view flings it to the bottom, down to the top
+                        if (v is ScrollView sv && (arg == "up" || arg == "down")) { sv.ScrollTo(0, arg == "up" ? sv.MaxScrollY : 0); return null; }
                         float from = On(arg, "right", "left") ? 100 : 900, to = 1000 - from;
                         v.DispatchTouchEvent(new MotionEvent(MotionEventActions.Down, from, 500));
                         v.DispatchTouchEvent(new MotionEvent(MotionEventActions.Move, 500, 500));
@@ -119,11 +121,20 @@ namespace Device
                     });
                 case "submit": return OnUi(() => { Find<SearchView>(id).SetQuery(arg, true); return null; });
                 case "dialog": return OnUi(() => Dialog(rest));
+                case "tab":
+                    return OnUi(() =>
+                    {
+                        var bar = Phone.CurrentActivity?.ActionBar ?? throw new ArgumentException("no activity");
+                        var tab = Enumerable.Range(0, bar.TabCount).Select(bar.GetTabAt).FirstOrDefault(t => string.Equals(t.Text, rest, StringComparison.OrdinalIgnoreCase))
+                            ?? throw new ArgumentException("no tab " + rest);
+                        tab.Select();
+                        return null;
+                    });
                 case "back": Phone.Back(); return null;
                 case "menu": return OnUi(() => Menu(rest));
                 case "finger": return Phone.Finger(On(rest, "ok", "bad")) ? null : "finger: nothing is listening";
                 case "usb": if (On(rest, "attach", "detach")) Phone.AttachUsb(); else Phone.DetachUsb(); return null;
-                case "card": if (On(rest, "insert", "remove")) CardReader.Insert(); else CardReader.Remove(); return null;
+                case "card": if (rest == "other") CardReader.Insert(false); else if (On(rest, "insert", "remove")) CardReader.Insert(); else CardReader.Remove(); return null;
                 case "push": return PushService.Push(rest);
                 case "screen": if (On(rest, "on", "off")) Phone.ScreenOn(); else Phone.ScreenOff(); return null;
                 case "home": Phone.Home(); return null;
@@ -182,11 +193,23 @@ namespace Device
             catch (Exception) { return "#" + v.Id; }
         }
 
-        /// <summary>The visible view with id name id (the dialog's first); throws when there is none.</summary>
+        /// <summary>A tap on a view without a click listener goes to the nearest ancestor with one (a list row), as touches do,
+        /// or else lands on the first clickable view inside it (a table holding one row).</summary>
+        static View Tapped(View v)
+        {
+            for (View p = v; p != null; p = p.Parent) if (p.HasOnClickListeners) return p;
+            return Visible(v).FirstOrDefault(c => c.HasOnClickListeners) ?? v;
+        }
+
+        /// <summary>The visible view with id name id (the dialog's first), or with "id:N" the Nth of them (from 0); a view without id by its text or hint ('_' for ' '); throws when there is none.</summary>
         public View Find(string id)
         {
             View found = null;
-            Phone.Run(() => found = Roots().SelectMany(Visible).FirstOrDefault(v => IdName(v) == id));
+            var at = id.Split(':');
+            int n = at.Length > 1 ? int.Parse(at[1], CultureInfo.InvariantCulture) : 0;
+            string label = at[0].Replace('_', ' ');
+            Phone.Run(() => found = Roots().SelectMany(Visible).Where(v => IdName(v) == at[0]).Skip(n).FirstOrDefault()
+                ?? Roots().SelectMany(Visible).Where(v => IdName(v) == null && v is TextView t && (t.Text == label || t.Hint == label)).Skip(n).FirstOrDefault());
             return found ?? throw new ArgumentException("no visible view " + id);
         }
 

@@ -8,9 +8,9 @@ namespace Device
     public static class Program
     {
         const string Usage = @"usage: dotnet run --project stubs/Device -- [--host NAME=URL]... [--data DIR] [--log]
-commands, one a line: show | tap ID | longtap ID | type ID TEXT | check ID on|off | item LISTID N | swipe ID left|right
-  | submit ID TEXT | dialog BUTTON | dialog item N | back | menu ITEM | finger ok|bad | usb attach|detach
-  | card insert|remove | push TEXT | screen off|on | home | resume | wait SECONDS | quit";
+commands, one a line (ID:N is the Nth view of that id): show | tap ID | longtap ID | type ID TEXT | check ID on|off | item LISTID N | swipe ID left|right|up|down
+  | submit ID TEXT | dialog BUTTON | dialog item N | tab TEXT | back | menu ITEM | finger ok|bad | usb attach|detach
+  | card insert|other|remove (other: no health card) | push TEXT | screen off|on | home | resume | wait SECONDS | quit";
 
         public static int Main(string[] args)
         {
