@@ -43,6 +43,8 @@ namespace Device
             var resources = Path.Combine(Path.GetDirectoryName(app.Location), "Resources");
             if (Directory.Exists(resources)) Android.Content.Res.Resources.ResourceDirectory = resources;
             Phone.Reset();
+            CardReader.Reset();
+            PushService.Reset();
             Phone.DataDirectory = dataDir ?? Path.Combine(Path.GetTempPath(), "labgate-device-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Phone.DataDirectory);
             var driver = new Driver { ShowLog = log };

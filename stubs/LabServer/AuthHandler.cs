@@ -19,7 +19,7 @@ namespace LabServer
             r[A + "Authorize"] = Authorize;
             r[A + "Authorize2F"] = Authorize2F;
             r[A + "Logout"] = c => { c.Data.Sessions.Remove(c.Get<string>("Token")); return new JObject(); };
-            r[A + "Ping"] = c => new JObject();
+            r[A + "Ping"] = c => { if (c.Session != null) c.Session.Pings++; return new JObject(); };
             r[A + "ChangePassword"] = ChangePassword;
             r[A + "ResetPassword"] = ResetPassword;
             r[A + "SendAccessRequest"] = SendAccessRequest;
@@ -92,6 +92,8 @@ namespace LabServer
                 status = "UserEmailConfigurationNotFound";
             else if (mail == null || !mail.Contains("@") || !string.Equals(mail, (string)user["Email"], StringComparison.OrdinalIgnoreCase))
                 status = "EmailAddressInvalid";
+            else if (mail.EndsWith(".invalid", StringComparison.OrdinalIgnoreCase))
+                status = "EmailCouldNotBeSent";
             else
             {
                 status = "Successful";

@@ -20,7 +20,7 @@ namespace LabServer
             r[A + "GetMessages"] = c =>
             {
                 int id = c.Data.Result(c.User, c.Get<int>("ResultId")).Value<int>("Id");
-                return new JArray(c.Data["Messages"].Where(m => (int?)m["ResultId"] == id).OrderBy(m => (DateTime)m["Created"]).Select(m => new JObject
+                return new JArray(c.Data["Messages"].Where(m => (int?)m["ResultId"] == id).OrderByDescending(m => (DateTime)m["Created"]).Select(m => new JObject
                 {
                     ["Id"] = m["Id"], ["ResultId"] = id, ["Message"] = new JObject { ["Name"] = m["Name"], ["Created"] = m["Created"], ["Text"] = m["Text"] ?? "" }
                 }));

@@ -38,13 +38,16 @@ namespace LabServer
             };
         }
 
+        /// <summary>A search word that is the patient's birth date (the app searches "Lastname Firstname birth date").</summary>
+        static bool IsDate(string word, JToken date) => date?.Type == JTokenType.Date && DateTime.TryParse(word, out var d) && d.Date == ((DateTime)date).Date;
+
         static bool IsPatho(JObject result) => Values(result).Any(v => !string.IsNullOrEmpty((string)v["PathoFlag"]));
 
         static IEnumerable<JObject> Values(JObject result) =>
             result["Sections"].Children<JProperty>().SelectMany(s => s.Value.Children<JProperty>()).SelectMany(g => g.Value["Results"].Children<JObject>());
 
         /// <summary>
-        /// The user's results that match the query, the search-type flags, the kind filters, the date range (by report day) and the patient; newest first.
+        /// The user's results that match every word of the query, the search-type flags, the kind filters, the date range (by report day) and the patient; newest first.
         /// </summary>
         static IEnumerable<JObject> Filter(Call c, string query, ResultSearchType type, IEnumerable<ResultFilter> filters, DateTime? start, DateTime? end, int? patientId = null)
         {
@@ -57,8 +60,8 @@ namespace LabServer
             {
                 var patient = Store.ById(c.Data["Patients"], (int)r["PatientId"]);
                 DateTime day = ((DateTime)r["ReportDate"]).Date;
-                return (string.IsNullOrWhiteSpace(query) || new[] { patient["Firstname"], patient["Lastname"], r["LaboratoryNumber"], r["Diagnosis"] }
-                           .Any(t => ((string)t ?? "").IndexOf(query.Trim(), StringComparison.OrdinalIgnoreCase) >= 0))
+                return (string.IsNullOrWhiteSpace(query) || query.Split(' ', StringSplitOptions.RemoveEmptyEntries).All(w => new[] { patient["Firstname"], patient["Lastname"], r["LaboratoryNumber"], r["Diagnosis"] }
+                           .Any(t => ((string)t ?? "").IndexOf(w, StringComparison.OrdinalIgnoreCase) >= 0) || IsDate(w, patient["DateOfBirth"])))
                        && (archived == notArchived || (bool)r["Archived"] == archived)
                        && (!type.HasFlag(ResultSearchType.Unread) || !(bool)r["Viewed"])
                        && (!type.HasFlag(ResultSearchType.Pathological) || IsPatho(r))

@@ -9,12 +9,13 @@ using Newtonsoft.Json.Linq;
 namespace LabServer
 {
     /// <summary>
-    /// A logged-in token: its user, and whether the second factor is still due.
+    /// A logged-in token: its user, whether the second factor is still due, and how often it was pinged.
     /// </summary>
     public class Session
     {
         public JObject User;
         public bool Pending;
+        public int Pings;
     }
 
     /// <summary>

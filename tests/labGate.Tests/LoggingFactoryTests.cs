@@ -5,6 +5,7 @@ using Xunit;
 
 namespace labGate.Tests
 {
+    [Collection("App")]
     public class LoggingFactoryTests
     {
         class ListWrapper : ILoggerWrapper, ILogger

@@ -60,7 +60,9 @@ namespace Android.Views
             if ((a = Attr(e, "enabled")) != null) view.Enabled = bool.Parse(a);
             int? w = Attr(e, "layout_width") is string lw ? Dimension(lw) : null, h = Attr(e, "layout_height") is string lh ? Dimension(lh) : null;
             if (Attr(e, "layout_weight") != null) { if (w == 0) w = ViewGroup.LayoutParams.MatchParent; if (h == 0) h = ViewGroup.LayoutParams.WrapContent; }
-            if (w != null || h != null) view.LayoutParameters = new ViewGroup.MarginLayoutParams(w ?? ViewGroup.LayoutParams.WrapContent, h ?? ViewGroup.LayoutParams.WrapContent);
+            if (w != null || h != null) view.LayoutParameters = e.Parent?.Name.LocalName == "RelativeLayout" // the parent's kind of params, as generateLayoutParams gives
+                ? new RelativeLayout.LayoutParams(w ?? ViewGroup.LayoutParams.WrapContent, h ?? ViewGroup.LayoutParams.WrapContent)
+                : new ViewGroup.MarginLayoutParams(w ?? ViewGroup.LayoutParams.WrapContent, h ?? ViewGroup.LayoutParams.WrapContent);
             if (view is TextView tv)
             {
                 if ((a = Attr(e, "text")) != null) tv.Text = ResolveText(res, a);

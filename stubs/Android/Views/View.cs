@@ -54,6 +54,7 @@ namespace Android.Views
         public bool IsShown => Visibility == ViewStates.Visible && (Parent == null || Parent.IsShown);
 
         public event EventHandler Click;
+        public bool HasOnClickListeners => Click != null;
         public event EventHandler<ScrollChangeEventArgs> ScrollChange;
         protected virtual void OnScrollChanged(int l, int t, int oldl, int oldt) { ScrollChange?.Invoke(this, new ScrollChangeEventArgs(this, l, t, oldl, oldt)); }
         public event EventHandler<LongClickEventArgs> LongClick;

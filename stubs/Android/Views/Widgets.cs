@@ -138,7 +138,7 @@ namespace Android.Widget
         public void SetImageBitmap(Bitmap bm) { ImageBitmap = bm; }
         public void SetImageResource(int resId) { ImageResource = resId; ImageBitmap = null; }
         public void SetColorFilter(Color color) { ColorFilter = color; }
-        public override string DescribeState() => ((ImageResource != 0 ? "image " + Context.Resources.GetResourceEntryName(ImageResource) : "") + " " + base.DescribeState()).Trim();
+        public override string DescribeState() => ((ImageResource != 0 ? "image " + Context.Resources.GetResourceEntryName(ImageResource) : ImageBitmap != null ? "bitmap " + ImageBitmap.Width + "x" + ImageBitmap.Height : "") + " " + base.DescribeState()).Trim();
     }
 
     public class ImageButton : ImageView

@@ -56,8 +56,9 @@ namespace labGate_mobile.Android
 
 			string personalDataString = Intent.GetStringExtra(EXTRA_PERSONAL_DATA);
 			Logger.Debug(personalDataString);
+			// Read back as the concrete type it was written from: the abstract model type cannot be created.
 			PersoenlicheVersichertendaten personalData =
-			(PersoenlicheVersichertendaten)Tools.ConvertJsonToObject<PersoenlicheVersichertendaten>(personalDataString);
+			(PersoenlicheVersichertendaten)Newtonsoft.Json.JsonConvert.DeserializeObject(personalDataString, Type.GetType(Intent.GetStringExtra(EXTRA_PERSONAL_DATA + "_type")));
 			Logger.Debug(personalData.Versicherter.Person.Vorname + " " + personalData.Versicherter.Person.Nachname);
 			if (personalData == null)
 			{
@@ -69,7 +70,7 @@ namespace labGate_mobile.Android
 			string insuranceDataString = Intent.GetStringExtra(EXTRA_INSURANCE_DATA);
 			Logger.Debug(insuranceDataString);
 			AllgemeineVersicherungsdaten insuranceData =
-								(AllgemeineVersicherungsdaten)Tools.ConvertJsonToObject<AllgemeineVersicherungsdaten>(insuranceDataString);
+								(AllgemeineVersicherungsdaten)Newtonsoft.Json.JsonConvert.DeserializeObject(insuranceDataString, Type.GetType(Intent.GetStringExtra(EXTRA_INSURANCE_DATA + "_type")));
 			if (insuranceData == null)
 			{
 				Logger.Debug("Insurance data is null");
@@ -81,8 +82,8 @@ namespace labGate_mobile.Android
 			receiver = new UsbReceiver(this);
 
 			var fileter = new IntentFilter();
-			// This receiver is registered only for accessory detach.
-			fileter.AddAction(UsbManager.ActionUsbAccessoryDetached);
+			// The receiver handles device detach (a removed reader), so it is registered for that.
+			fileter.AddAction(UsbManager.ActionUsbDeviceDetached);
 			RegisterReceiver(receiver, fileter);
 
 			// The reader comes from the extra set by AppIdKeyActivity. Without it, no card events

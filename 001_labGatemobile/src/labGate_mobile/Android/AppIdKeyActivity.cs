@@ -375,8 +375,8 @@ namespace labGate_mobile.Android
 			PersoenlicheVersichertendaten personalDataObject = eGK.PersoenlicheVersichertendaten;
 
 			AllgemeineVersicherungsdaten insuranceDataObject = eGK.AllgemeineVersicherungsdaten;
-			// Both records travel to the next activity as JSON strings in intent extras. It
-			// deserializes them with the same types.
+			// Both records travel to the next activity as JSON strings in intent extras, with
+			// the names of their concrete types to deserialize them with.
 			string insuranceJson = Newtonsoft.Json.JsonConvert.SerializeObject(insuranceDataObject);
 			Logger.Debug("InsuranceData Json from XML " + insuranceJson);
 			if (insuranceDataObject != null)
@@ -419,6 +419,8 @@ namespace labGate_mobile.Android
 			intent.PutExtra(AppIdDataActivity.EXTRA_READER, cardReader);
 			intent.PutExtra(AppIdDataActivity.EXTRA_PERSONAL_DATA, personalJson);
 			intent.PutExtra(AppIdDataActivity.EXTRA_INSURANCE_DATA, insuranceJson);
+			intent.PutExtra(AppIdDataActivity.EXTRA_PERSONAL_DATA + "_type", personalDataObject.GetType().AssemblyQualifiedName);
+			intent.PutExtra(AppIdDataActivity.EXTRA_INSURANCE_DATA + "_type", insuranceDataObject.GetType().AssemblyQualifiedName);
 			StartActivity(intent);
 			RunOnUiThread(() =>
 			{

@@ -71,7 +71,8 @@ namespace labGate_mobile.Android
 		{
 			try
 			{
-				await Core.Authentication.LogoutAsync();
+				// Core is never assigned; the app's one web core is App.WebCore.
+				await App.WebCore.Authentication.LogoutAsync();
 			}
 			catch (WebException e)
 			{
@@ -83,8 +84,7 @@ namespace labGate_mobile.Android
 			}
 
 			Intent logoutIntent = new Intent(this,typeof(MainActivity));
-            // On API 21 and above a background logout passes the MainActivity intent to
-            // StartService rather than StartActivity.
+            // On API 21 and above a background logout starts MainActivity in a fresh task.
             if (isBackground && (int)Build.VERSION.SdkInt >= 21)
             {
                 Logger.Debug("SDK Version " + Build.VERSION.SdkInt);
@@ -92,7 +92,7 @@ namespace labGate_mobile.Android
                                       ActivityFlags.ClearTask |
                                       ActivityFlags.ClearTop |
                                       ActivityFlags.NoHistory);
-                StartService(logoutIntent);
+                StartActivity(logoutIntent);
             }
             else
             {

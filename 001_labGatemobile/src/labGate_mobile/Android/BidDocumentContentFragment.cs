@@ -92,9 +92,7 @@ namespace labGate_mobile.Android
 
 
                 // Sections are filled in this fixed order, and each one appends rows to its own
-                // container from the layout. Reordering these calls does not move the sections on
-                // screen, but it does change which visibility assignment to elvTestTable comes
-                // last.
+                // container from the layout and makes that container visible.
                 createSection(Sections.Name, layout: elvName, name: arTypesResponse.Name, ident: arTypesResponse.Ident);
 
                 createSection(Sections.LabSection, layout: elvLabSection, labSection: arTypesResponse.LaboratorySection);
@@ -103,7 +101,7 @@ namespace labGate_mobile.Android
                 // check, so the response must always carry these lists, even when they are empty.
                 if (arTypesResponse.Materials.Count != 0)
                 {
-                    elvTestTable.Visibility = ViewStates.Visible;
+                    elvMaterialTable.Visibility = ViewStates.Visible;
 
 
                     // More than one material selects the plural heading. Exactly one selects the
@@ -131,7 +129,7 @@ namespace labGate_mobile.Android
 
                 if (!string.IsNullOrEmpty(arTypesResponse.TakingHint))
                 {
-                    elvTestTable.Visibility = ViewStates.Visible;
+                    elvTakingHint.Visibility = ViewStates.Visible;
 
 
                     createSection(Sections.TakingHint, layout: elvTakingHint, takingHint: arTypesResponse.TakingHint);
@@ -154,7 +152,7 @@ namespace labGate_mobile.Android
 
                 if (!string.IsNullOrEmpty(arTypesResponse.Preanalytics))
                 {
-                    elvTestTable.Visibility = ViewStates.Visible;
+                    elvPreAnalytic.Visibility = ViewStates.Visible;
 
 
                     createSection(Sections.PreAnalytic, layout: elvPreAnalytic, preAnalytic: arTypesResponse.Preanalytics);
@@ -166,7 +164,7 @@ namespace labGate_mobile.Android
 
                 if (!string.IsNullOrEmpty(arTypesResponse.ClinicalIndication))
                 {
-                    elvTestTable.Visibility = ViewStates.Visible;
+                    elvClinicalIndication.Visibility = ViewStates.Visible;
 
 
                     createSection(Sections.ClinicalIndication, layout: elvClinicalIndication, clinicalIndication: arTypesResponse.ClinicalIndication);
@@ -178,7 +176,7 @@ namespace labGate_mobile.Android
 
                 if (arTypesResponse.Methods.Count != 0)
                 {
-                    elvTestTable.Visibility = ViewStates.Visible;
+                    elvMethodTable.Visibility = ViewStates.Visible;
 
 
                     if (arTypesResponse.Methods.Count > 1)
@@ -206,7 +204,7 @@ namespace labGate_mobile.Android
                 // the row is hidden. A present value, including 0, is shown as its ToString text.
                 if (!string.IsNullOrEmpty(arTypesResponse.InitialDays.ToString()))
                 {
-                    elvTestTable.Visibility = ViewStates.Visible;
+                    elvInitialDays.Visibility = ViewStates.Visible;
 
 
                     createSection(Sections.InitialDays, layout: elvInitialDays, initialDays: arTypesResponse.InitialDays.ToString());
@@ -218,7 +216,7 @@ namespace labGate_mobile.Android
 
                 if (arTypesResponse.NormalRanges.Count != 0)
                 {
-                    elvTestTable.Visibility = ViewStates.Visible;
+                    elvRangesTable.Visibility = ViewStates.Visible;
 
 
                     if (arTypesResponse.NormalRanges.Count > 1)
@@ -244,7 +242,7 @@ namespace labGate_mobile.Android
 
                 if (!string.IsNullOrEmpty(arTypesResponse.Assessment))
                 {
-                    elvTestTable.Visibility = ViewStates.Visible;
+                    elvAssessment.Visibility = ViewStates.Visible;
 
 
                     createSection(Sections.Assessment, layout: elvAssessment, assessment: arTypesResponse.Assessment);
@@ -254,9 +252,7 @@ namespace labGate_mobile.Android
                     elvAssessment.Visibility = ViewStates.Gone;
                 }
 
-                // Tests is handled last, so its branch decides the final visibility of
-                // elvTestTable. Earlier sections that set it visible are overridden here when
-                // Tests is empty.
+                // Tests is handled last and decides the visibility of elvTestTable.
                 if (arTypesResponse.Tests.Count != 0)
                 {
                     elvTestTable.Visibility = ViewStates.Visible;

@@ -38,15 +38,14 @@ namespace labGate_mobile.Android
 
                     Intent logoutIntent = new Intent(context, typeof(MainActivity));
                     Logger.Debug("SDK Version 2 "+ Build.VERSION.SdkInt);
-                    // Same split as BaseActivity.Logout: API 21 and above passes the intent to
-                    // StartService.
+                    // Same split as BaseActivity.Logout: API 21 and above starts it in a fresh task.
                     if ((int)Build.VERSION.SdkInt >= 21)
                     {
                         logoutIntent.SetFlags(ActivityFlags.NewTask |
                                               ActivityFlags.ClearTask |
                                               ActivityFlags.ClearTop |
                                               ActivityFlags.NoHistory);
-                        context.StartService(logoutIntent);
+                        context.StartActivity(logoutIntent);
 
                     }
                     else

@@ -21,7 +21,7 @@ namespace labGate_mobile.Android
             SetActionBarButton(Resource.Layout.ContainerActivity);
 
 
-			int LabId = Intent.GetIntExtra("labId",0);
+			int LabId = Intent.GetIntExtra("ResultId",0);
             // Laboratory and sender arrive as JSON strings and are converted back to JSON for the
             // fragment, so both ends must use the same Tools serializer.
             GetResultDetailResponseLaboratory laboratory = Tools.ConvertJsonToObject<GetResultDetailResponseLaboratory>(Intent.GetStringExtra("LaboratoryJSON"));
@@ -31,7 +31,6 @@ namespace labGate_mobile.Android
 				var arguments = new Bundle();
 				arguments.PutString("LaboratoryJSON", Tools.ConvertObjectToJson(laboratory));
                 arguments.PutString("SenderJSON", Tools.ConvertObjectToJson(sender));
-				// The intent key is "labId" but the fragment receives it as "ResultId".
 				arguments.PutInt("ResultId", LabId);
                 arguments.PutBoolean("TwoPane", Intent.GetBooleanExtra("TwoPane", false));
 

@@ -328,6 +328,8 @@ namespace labGate_mobile.Android
                     }
                     else if (loginResponse.RequiresSecondFactor)
                     {
+                        bu_Login.Text = Resources.GetString(Resource.String.login);
+                        bu_Login.Enabled = true;
                         // When second-factor registration is incomplete, the user is only told to
                         // finish it on the website and no screen is opened.
                         if (loginResponse.TwoFactorRegistrationIncomplete)

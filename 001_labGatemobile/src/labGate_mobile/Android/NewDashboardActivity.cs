@@ -879,11 +879,12 @@ namespace labGate_mobile.Android {
             if (this.hasAdditionalData) {
                 this.progress.Animate();
                 try {
-                    if(patient != null)
+                    if(patient != null && string.IsNullOrEmpty(_searchTerm))
                     {
                         // Assigning searchTerm runs its setter, which clears the list, reloads the
                         // counters and calls FetchNextRows again. That inner call returns early
-                        // because fetchingInProgress is still 1.
+                        // because fetchingInProgress is still 1. Only while no term is set, so the
+                        // next pages don't start over at the first.
                         searchTerm = patient.Lastname +" "+ patient.Firstname + " " + (patient.DateOfBirth != null ? patient.DateOfBirth.ToShortDateString() : "");
                     }
                     

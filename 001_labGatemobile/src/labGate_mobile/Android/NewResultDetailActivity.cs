@@ -220,10 +220,10 @@ namespace labGate_mobile.Android
                     name.Text = string.IsNullOrWhiteSpace(Result.Patient.Lastname) ? "" : Result.Patient.Lastname + ", ";
                     name.Text += string.IsNullOrWhiteSpace(Result.Patient.Firstname) ? "" : Result.Patient.Firstname;
 
-                    // Age is the difference of calendar years only, so it is one too high before
-                    // this year's birthday. For example, born 2000-12-31 gives 24 on 2024-01-01. A
+                    // Age is the difference of calendar years, less one before this year's birthday.
+                    // For example, born 2000-12-31 gives 23 on 2024-01-01. A
                     // missing birth date yields -1, which suppresses the age below.
-                    int age = Result.Patient.DateOfBirth != null ? DateTime.Now.Year - Result.Patient.DateOfBirth.Year : -1;
+                    int age = Result.Patient.DateOfBirth != null ? DateTime.Now.Year - Result.Patient.DateOfBirth.Year - (DateTime.Today < Result.Patient.DateOfBirth.Date.AddYears(DateTime.Today.Year - Result.Patient.DateOfBirth.Year) ? 1 : 0) : -1;
                     string gender = "";
                     if (Result.Patient.Gender == fenlaNex.Core.Api.V2.Common.Gender.Male) gender = "♂";
                     if (Result.Patient.Gender == fenlaNex.Core.Api.V2.Common.Gender.Female) gender = "♀";
@@ -382,8 +382,7 @@ namespace labGate_mobile.Android
                         if (Arguments.GetBoolean("TwoPane", false))
                         {
                             var arguments = new Bundle();
-                            // The entry id is always 0 here. The two-pane branch uses the key
-                            // "entryId" while the activity intent uses "entry".
+                            // The entry id is always 0 here; ident and labId drive the lookup.
                             arguments.PutInt("entryId", 0);
                             arguments.PutString("ident", ResultDetails.Test.Ident);
                             arguments.PutInt("labId", labId);
@@ -402,7 +401,7 @@ namespace labGate_mobile.Android
                         else
                         {
                             Intent intent = new Intent(activity, typeof(BidDocumentContentActivity));
-                            intent.PutExtra("entry", 0);
+                            intent.PutExtra("entryId", 0);
                             intent.PutExtra("ident", ResultDetails.Test.Ident);
                             intent.PutExtra("labId", labId);
                             intent.PutExtra("name", ResultDetails.Test.Name);

@@ -118,10 +118,9 @@ namespace labGate_mobile.Android
 
             if (Patient.DateOfBirth != null)
             {
-                // The age is the difference between calendar years only, so someone who has not
-                // yet had a birthday this year is shown one year too old; for example, born
-                // December 1990 and viewed in June 2024 gives 34.
-                int age = DateTime.Now.Year - Patient.DateOfBirth.Year;
+                // The age is the difference between calendar years, less one before this year's
+                // birthday; for example, born December 1990 and viewed in June 2024 gives 33.
+                int age = DateTime.Now.Year - Patient.DateOfBirth.Year - (DateTime.Today < Patient.DateOfBirth.Date.AddYears(DateTime.Today.Year - Patient.DateOfBirth.Year) ? 1 : 0);
                 patientBirthDate += string.Format("{0:d}", Patient.DateOfBirth);
                 patientBirthDate += ", (" + age + ")";
             }
@@ -143,6 +142,7 @@ namespace labGate_mobile.Android
                 if (!string.IsNullOrEmpty(Arguments.GetString("diagnosis")))
                 {
                     llDiagnosis.AddView(createDefaultSection(Resources.GetString(Resource.String.diagnosis), Arguments.GetString("diagnosis")));
+                    llDiagnosis.Visibility = ViewStates.Visible;
                 }
 
                 //Set a header
@@ -200,8 +200,7 @@ namespace labGate_mobile.Android
             rightLabel.Text = Resources.GetString(Resource.String.dateOfBirth);
             rightdata.Text = patientBirthDate;
 
-            // The diagnosis container starts out hidden here, and adding a section later does not
-            // make it visible.
+            // The diagnosis container starts out hidden here; adding a diagnosis section shows it.
             llDiagnosis.Visibility = ViewStates.Gone;
 
             return rootView;

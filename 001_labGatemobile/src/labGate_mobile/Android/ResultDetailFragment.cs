@@ -1157,10 +1157,14 @@ namespace labGate_mobile.Android
 
                         activity.RunOnUiThread(() => table_layout.AddView(row));
                     }
+                    break;
+            }
 
                     // The section header toggles its rows. Child 0 is the header itself, so rows
                     // start at index 1, and child 1 decides whether the section counts as
-                    // expanded.
+                    // expanded. It serves every section with a header (all but Patient); it sat
+                    // in the Document case only, so diagnosis and materials could never be shown.
+                    if (section_type != SectionType.Patient)
                     section.Click += (b, e) =>
                     {
                         section.Enabled = false;
@@ -1207,8 +1211,6 @@ namespace labGate_mobile.Android
 
                         section.Enabled = true;
                     };
-                    break;
-            }
         }
 
         void renderLaborytoryTable()

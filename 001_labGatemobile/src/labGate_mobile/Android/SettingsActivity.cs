@@ -86,8 +86,8 @@ namespace labGate_mobile.Android
 			Switch tb_highPatho_result = FindViewById<Switch>(Resource.Id.tb_highPatho_result);
 			Switch tb_news = FindViewById<Switch>(Resource.Id.tb_news);
 
-			GetPushSettingsResponse pushSettingReponse = await App.WebCore.PushSetting.GetPushSettingsAsync();
-
+			// The unused GetPushSettingsAsync call that stood here, outside the try, let a 401 after
+			// the session ended crash the app instead of leading back to the login screen.
 
 			PushProperties pushProperties = new PushProperties()
 			{

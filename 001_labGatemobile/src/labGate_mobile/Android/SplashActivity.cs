@@ -51,7 +51,8 @@ namespace labGate_mobile.Android
     [global::Android.Runtime.Register("com/telvenor/labGate_mobile/mNotificationServiceExtension")]
     public class mNotificationServiceExtension : NotificationServiceExtension
     {
-        public SplashActivity activity { get; set; }
+        // The push SDK creates this extension itself, so the activity is set once by SplashActivity for all of them.
+        public static SplashActivity activity { get; set; }
         protected override bool OnMessageReceived(PushMessage message)
         {
             // Returning true only while in the foreground handles the message in the app; false
@@ -78,8 +79,7 @@ namespace labGate_mobile.Android
         [AndroidX.Annotations.MainThread]
         void HandlePush(PushMessage message)
         {
-            // activity is never assigned in the shown code, so this call needs it to be set from
-            // outside first.
+            // activity is assigned by SplashActivity.OnCreate.
             activity.doOnMessageReceive(message.Message);
         }
     }
@@ -111,6 +111,7 @@ namespace labGate_mobile.Android
             // Must run before the push setup and before MainActivity starts, because both rely on
             // Settings.CurrentSettings.
             Settings.CurrentSettings = GetSettings();
+            mNotificationServiceExtension.activity = this;
 
             // Any push setup failure is only logged, so the app still goes on to MainActivity.
             try

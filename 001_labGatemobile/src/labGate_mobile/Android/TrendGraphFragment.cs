@@ -74,9 +74,8 @@ namespace labGate_mobile.Android
             // bday + age
             if (patient.DateOfBirth != (DateZero)null)
             {
-                // Only the year parts are subtracted, so a birth date in 1980 gives an age of 45
-                // for any date in 2025.
-                int age = DateTime.Now.Year - patient.DateOfBirth.Year;
+                // The year parts are subtracted, less one before this year's birthday.
+                int age = DateTime.Now.Year - patient.DateOfBirth.Year - (DateTime.Today < patient.DateOfBirth.Date.AddYears(DateTime.Today.Year - patient.DateOfBirth.Year) ? 1 : 0);
                 // dd.mm.yyyy, (age)
                 patientBirthDate = patientBirthDate + @"" + string.Format("{0:d}", patient.DateOfBirth);
                 // The result reads like "12.03.1980, (45)" with the date in the current culture's

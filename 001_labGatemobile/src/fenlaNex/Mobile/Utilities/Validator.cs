@@ -6,7 +6,8 @@ namespace fenlaNex.Mobile.Utilities
     {
         public static bool IsValidEmail(string email) 
 		{
-			if (Regex.Match(email, @"^([\w\.\-]+)@([\w\-]+)((\.(\w){2,3})+)$").Success)
+			// Domain parts of any length from two letters on (a@lab.info is valid, not only 2-3 letters).
+			if (Regex.Match(email, @"^([\w\.\-]+)@([\w\-]+)((\.(\w){2,})+)$").Success)
 				return true;
 			else
 				return false;
