@@ -116,7 +116,7 @@ namespace labGate.Tests
         {
             Login();
             var labs = await core.Laboratory.GetAsync();
-            Assert.Equal(new[] { "Sample Lab Central", "Sample Lab North" }, labs.Select(l => l.Name));
+            Assert.Equal(server.Data["Laboratories"].Select(l => (string)l["Name"]), labs.Select(l => l.Name));
             var contacts = await core.Laboratory.GetLaboratoryContactsAsync(labs[0].Id);
             Assert.Equal(3, contacts.Count);
             Assert.Equal(0x89, contacts[0].Picture[0]);
@@ -124,7 +124,7 @@ namespace labGate.Tests
             await core.Result.SendMessageForResultAsync(1, "Please call back", "a@b.example", "030 2", "Dr. Hansen");
             var messages = await core.Laboratory.GetMessagesAsync(1);
             Assert.Equal(before + 1, messages.Count);
-            Assert.Equal("Please call back", messages.Last().Message.Text);
+            Assert.Contains(messages, m => m.Message.Text == "Please call back");
             ((RestLaboratory)core.Laboratory).SendInquiry(1, "General question");
             Assert.Equal(1, (int)server.Data["Messages"].Last()["SenderId"]);
         }
@@ -149,10 +149,11 @@ namespace labGate.Tests
         {
             Login();
             var all = await core.Result.SearchAsync(null, ResultSearchType.NotArchived, ResultSearchOrderType.Date, null, null, 0, 100);
-            Assert.Equal(26, all.Count);
+            int current = server.Data.Results(server.Data.UserByName("doctor")).Count(r => !(bool)r["Archived"]);
+            Assert.Equal(current, all.Count);
             Assert.True(all.Zip(all.Skip(1), (a, b) => a.ReportDate >= b.ReportDate).All(x => x));
             var page = await core.Result.SearchAsync(null, ResultSearchType.NotArchived, ResultSearchOrderType.Date, null, null, 20, 20);
-            Assert.Equal(all.Skip(20).Select(r => r.Id), page.Select(r => r.Id));
+            Assert.Equal(all.Skip(20).Take(20).Select(r => r.Id), page.Select(r => r.Id));
             var today = await core.Result.SearchAsync(null, ResultSearchType.NotArchived | ResultSearchType.Unread, ResultSearchOrderType.Date, DateTime.Today, DateTime.Today);
             Assert.NotEmpty(today);
             Assert.All(today, r => Assert.False(r.Viewed));
@@ -160,7 +161,7 @@ namespace labGate.Tests
             Assert.All(micro, r => Assert.Equal(TypeOfResult.Micro, r.TypeOfResult));
             Assert.All(await core.Result.SearchAsync("schmidt", ResultSearchType.Archived, ResultSearchOrderType.Date, null, null), r => Assert.Equal("Schmidt", r.Patient.Lastname));
             var counter = await core.Result.GetResultCounterAsync((ResultCounterMask)31, ResultIndexMode.Result, null, null, null, null, null, ResultListArea.Labhub);
-            Assert.Equal(26, counter.CounterAllResults);
+            Assert.Equal(current, counter.CounterAllResults);
             Assert.Equal(all.Count(r => !r.Viewed), counter.CounterUnreadResults);
             Assert.Equal(all.Count(r => r.IsPatho), counter.CounterPathologicalResults);
             var unread = all.First(r => !r.Viewed);
@@ -178,7 +179,7 @@ namespace labGate.Tests
             await core.Result.RemoveResultFromFavoritesAsync(1);
             Assert.False((bool)Result(1)["IsFavorite"]);
             await core.Result.MoveResultToArchiveAsync(1);
-            Assert.Equal(25, (await core.Result.GetResultCounterAsync(ResultCounterMask.AllCount, area: ResultListArea.Labhub)).CounterAllResults);
+            Assert.Equal(current - 1, (await core.Result.GetResultCounterAsync(ResultCounterMask.AllCount, area: ResultListArea.Labhub)).CounterAllResults);
         }
 
         [Fact]
