@@ -317,7 +317,7 @@ namespace StandIn
             return true;
         }
 
-        /// <summary>Plugs a USB device (the card reader) in: broadcasts USB_DEVICE_ATTACHED and starts the activity whose [IntentFilter] takes it (permission granted to it).</summary>
+        /// <summary>Plugs a USB device (the card reader) in: broadcasts USB_DEVICE_ATTACHED and starts the activity whose [IntentFilter] takes it; the app asks for the permission.</summary>
         public static UsbDevice AttachUsb(string deviceName = "/dev/bus/usb/001/002", int vendorId = 0x0C4B, int productId = 0x0500)
         {
             var device = new UsbDevice(deviceName, vendorId, productId);
@@ -328,7 +328,6 @@ namespace StandIn
             var target = AppAssembly?.GetTypes().FirstOrDefault(t => t.GetCustomAttributes<IntentFilterAttribute>(false).Any(f => f.Actions.Contains(UsbManager.ActionUsbDeviceAttached)));
             if (target != null)
             {
-                lock (UsbDevices) UsbPermissions.Add(device);
                 var start = new Intent(Application.Context, target);
                 start.SetAction(UsbManager.ActionUsbDeviceAttached);
                 start.PutExtra(UsbManager.ExtraDevice, device);
