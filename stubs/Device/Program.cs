@@ -8,7 +8,7 @@ namespace Device
     public static class Program
     {
         const string Usage = @"usage: dotnet run --project stubs/Device -- [--host NAME=URL]... [--data DIR] [--log]
-commands, one a line (ID:N is the Nth view of that id): show | tap ID | longtap ID | type ID TEXT | check ID on|off | item LISTID N | swipe ID left|right|up|down
+commands, one a line (ID:N is the Nth view of that id; a view without id by its text or hint, _ for space): show | tap ID | longtap ID | type ID TEXT | check ID on|off | item LISTID N | swipe ID left|right|up|down
   | submit ID TEXT | dialog BUTTON | dialog item N | tab TEXT | back | menu ITEM | finger ok|bad | usb attach|detach
   | card insert|other|remove (other: no health card) | push TEXT | screen off|on | home | resume | wait SECONDS | quit";
 

@@ -12,10 +12,15 @@ namespace labGate.Tests
     /// <summary>The LabServer in-process on a free loopback port and the Device's driver on a fresh phone mapped to it.</summary>
     public sealed class DeviceFixture : IDisposable
     {
-        public LabServer.Server Server { get; } = LabServer.Server.Start("http://127.0.0.1:0/");
+        public LabServer.Server Server { get; private set; } = LabServer.Server.Start("http://127.0.0.1:0/");
 
-        /// <summary>Starts the app on a fresh phone (new data folder) with the web-service host mapped to the server.</summary>
-        public Driver Launch() => Driver.Launch(null, new Dictionary<string, string> { [Driver.WebHost] = Server.BaseUrl });
+        /// <summary>Starts the app on a fresh phone (new data folder) with the web-service host mapped to a fresh server.</summary>
+        public Driver Launch()
+        {
+            Server.Dispose();
+            Server = LabServer.Server.Start("http://127.0.0.1:0/");
+            return Driver.Launch(null, new Dictionary<string, string> { [Driver.WebHost] = Server.BaseUrl });
+        }
 
         /// <summary>Launches the app and logs in on the login page; returns the driver on the screen after login.</summary>
         public Driver LogIn(string user = "doctor", string password = "Sample#2024")

@@ -43,7 +43,9 @@ namespace StandIn
         public static IReadOnlyList<Activity> Activities { get { lock (stack) return stack.ToArray(); } }
         public static Activity CurrentActivity { get { lock (stack) return stack.LastOrDefault(); } }
         /// <summary>The AlertDialog or DialogFragment being shown, null when none.</summary>
-        public static object CurrentDialog { get { lock (dialogs) return dialogs.LastOrDefault(); } }
+        public static object CurrentDialog { get { var top = CurrentActivity; lock (dialogs) return dialogs.LastOrDefault(d => !(Owner(d) is Activity a) || a == top); } }
+        /// <summary>A dialog shows in its activity's window, so another activity on top hides it.</summary>
+        static object Owner(object d) => d is Dialog dialog ? dialog.Context : (d as DialogFragment)?.Activity;
 
         // ---- UI thread -------------------------------------------------------------------
 

@@ -178,7 +178,9 @@ namespace labGate_mobile.Android
                     timer.Start();
                 }
 
-                UnregisterReceiver(broadcastReceiver);
+                // SCREEN_ON or a failed screen-off logout may have unregistered it already, and a
+                // second unregister throws.
+                try { UnregisterReceiver(broadcastReceiver); } catch (Exception) { }
 
             }
             else
