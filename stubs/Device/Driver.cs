@@ -54,13 +54,14 @@ namespace Device
             return driver;
         }
 
-        /// <summary>Waits until no HTTP request is in flight and the UI thread has been idle for <see cref="Idle"/>.</summary>
+        /// <summary>Waits until no HTTP request is in flight or queued background work waiting, and the UI thread and the network have been idle for <see cref="Idle"/>.</summary>
         public bool Settle()
         {
             var end = DateTime.UtcNow + Timeout;
             while (DateTime.UtcNow < end)
             {
-                if (Network.Pending <= 0 && Phone.WaitIdle(Idle, end - DateTime.UtcNow) && Network.Pending <= 0) return true;
+                if (Network.Pending <= 0 && ThreadPool.PendingWorkItemCount == 0 && Phone.WaitIdle(Idle, end - DateTime.UtcNow)
+                    && Network.Pending <= 0 && DateTime.UtcNow - Network.LastActivity >= Idle) return true;
                 Thread.Sleep(20);
             }
             return false;

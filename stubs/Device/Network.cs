@@ -14,8 +14,13 @@ namespace Device
         static int pending;
         static IDisposable subscription;
 
+        static long lastActivity = DateTime.UtcNow.Ticks;
+
         /// <summary>HTTP requests sent and not yet answered.</summary>
         public static int Pending => Volatile.Read(ref pending);
+
+        /// <summary>When a request was last sent or answered.</summary>
+        public static DateTime LastActivity => new DateTime(Interlocked.Read(ref lastActivity), DateTimeKind.Utc);
 
         /// <summary>Sends requests for https://host/... to url (e.g. http://127.0.0.1:5080) from now on.</summary>
         public static void Map(string host, string url)
@@ -45,6 +50,7 @@ namespace Device
         {
             if (e.Key.EndsWith(".Start")) Interlocked.Increment(ref pending);
             else if (e.Key.EndsWith(".Stop")) Interlocked.Decrement(ref pending);
+            Interlocked.Exchange(ref lastActivity, DateTime.UtcNow.Ticks);
         }
 
         void IObserver<DiagnosticListener>.OnCompleted() { }
