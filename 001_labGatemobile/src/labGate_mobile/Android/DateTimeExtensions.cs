@@ -30,6 +30,15 @@ namespace labGate_mobile.Android {
         }
 
         /// <summary>
+        /// Whole years from the birth date to today: the difference of calendar years, less one
+        /// before this year's birthday.
+        /// </summary>
+        public static int AgeToday(this DateTime birth) {
+            int age = DateTime.Today.Year - birth.Year;
+            return DateTime.Today < birth.AddYears(age) ? age - 1 : age;
+        }
+
+        /// <summary>
         /// The format must match exactly, e.g. "20240131" with the default "yyyyMMdd"; anything
         /// else throws.
         /// </summary>

@@ -223,7 +223,7 @@ namespace labGate_mobile.Android
                     // Age is the difference of calendar years, less one before this year's birthday.
                     // For example, born 2000-12-31 gives 23 on 2024-01-01. A
                     // missing birth date yields -1, which suppresses the age below.
-                    int age = Result.Patient.DateOfBirth != null ? DateTime.Now.Year - Result.Patient.DateOfBirth.Year - (DateTime.Today < Result.Patient.DateOfBirth.Date.AddYears(DateTime.Today.Year - Result.Patient.DateOfBirth.Year) ? 1 : 0) : -1;
+                    int age = Result.Patient.DateOfBirth != null ? Result.Patient.DateOfBirth.Date.AgeToday() : -1;
                     string gender = "";
                     if (Result.Patient.Gender == fenlaNex.Core.Api.V2.Common.Gender.Male) gender = "♂";
                     if (Result.Patient.Gender == fenlaNex.Core.Api.V2.Common.Gender.Female) gender = "♀";

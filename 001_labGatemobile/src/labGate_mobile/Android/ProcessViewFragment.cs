@@ -120,7 +120,7 @@ namespace labGate_mobile.Android
             {
                 // The age is the difference between calendar years, less one before this year's
                 // birthday; for example, born December 1990 and viewed in June 2024 gives 33.
-                int age = DateTime.Now.Year - Patient.DateOfBirth.Year - (DateTime.Today < Patient.DateOfBirth.Date.AddYears(DateTime.Today.Year - Patient.DateOfBirth.Year) ? 1 : 0);
+                int age = Patient.DateOfBirth.Date.AgeToday();
                 patientBirthDate += string.Format("{0:d}", Patient.DateOfBirth);
                 patientBirthDate += ", (" + age + ")";
             }

@@ -56,7 +56,7 @@ namespace labGate_mobile.Android
 				{
 					// Age is the difference of calendar years, less one before this year's birthday,
 					// so someone born in December 1980 shows 43 in 2024 until their birthday.
-					int Age = System.DateTime.Now.Year - patient.DateOfBirth.Year - (System.DateTime.Today < patient.DateOfBirth.Date.AddYears(System.DateTime.Today.Year - patient.DateOfBirth.Year) ? 1 : 0);
+					int Age = patient.DateOfBirth.Date.AgeToday();
 					ageSex += String.Format("{0:d}",patient.DateOfBirth);
 					ageSex += ", ("+ Age.ToString() +")";
 				}

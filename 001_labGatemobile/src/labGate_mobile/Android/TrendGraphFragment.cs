@@ -75,7 +75,7 @@ namespace labGate_mobile.Android
             if (patient.DateOfBirth != (DateZero)null)
             {
                 // The year parts are subtracted, less one before this year's birthday.
-                int age = DateTime.Now.Year - patient.DateOfBirth.Year - (DateTime.Today < patient.DateOfBirth.Date.AddYears(DateTime.Today.Year - patient.DateOfBirth.Year) ? 1 : 0);
+                int age = patient.DateOfBirth.Date.AgeToday();
                 // dd.mm.yyyy, (age)
                 patientBirthDate = patientBirthDate + @"" + string.Format("{0:d}", patient.DateOfBirth);
                 // The result reads like "12.03.1980, (45)" with the date in the current culture's
