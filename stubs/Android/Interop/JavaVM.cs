@@ -90,10 +90,9 @@ namespace StandIn
 				return IntPtr.Zero;
 			if (o is IJavaObject j)
 				return j.Handle;
+			// looked up and added under one lock, so one object never gets two handles
 			lock (handles)
-				if (ids.TryGetValue (o, out var h))
-					return h;
-			return Add (o, null);
+				return ids.TryGetValue (o, out var h) ? h : Add (o, null);
 		}
 
 		internal static IntPtr ClassRefOf (string name)
@@ -134,11 +133,16 @@ namespace StandIn
 			case string _: return new [] { "java/lang/String", "java/lang/CharSequence", "java/lang/Object" };
 			case byte [] _: return new [] { "[B", "java/lang/Object" };
 			}
-			var types = new List<Type> ();
-			for (var t = o.GetType (); t != null; t = t.BaseType)
-				types.Add (t);
-			types.AddRange (o.GetType ().GetInterfaces ());
-			return types.Select (NameOf).Where (n => n != null).Append ("java/lang/Object");
+			return Hierarchy (o.GetType ()).Select (NameOf).Where (n => n != null).Append ("java/lang/Object");
+		}
+
+		/// <summary>The type, its base classes, then its interfaces.</summary>
+		static IEnumerable<Type> Hierarchy (Type type)
+		{
+			for (var t = type; t != null; t = t.BaseType)
+				yield return t;
+			foreach (var i in type.GetInterfaces ())
+				yield return i;
 		}
 
 		internal static string ClassName (IntPtr h) => ClassNames (Resolve (h)).First ();
@@ -186,7 +190,8 @@ namespace StandIn
 		internal static object Invoke (IntPtr self, string id, long* args)
 		{
 			int dot = id.IndexOf ('.');
-			return Call (Resolve (self) ?? throw new NullReferenceException (id), id.Substring (0, dot), id.Substring (dot + 1), Args (id.Substring (dot + 1), args));
+			string name = id.Substring (0, dot), sig = id.Substring (dot + 1);
+			return Call (Resolve (self) ?? throw new NullReferenceException (id), name, sig, Args (sig, args));
 		}
 
 		internal static object InvokeStatic (string className, string id, long* args)
@@ -204,11 +209,7 @@ namespace StandIn
 		{
 			if (!(target is IJavaObject))
 				return CallJava (target.GetType (), target, name, sig, args);
-			var types = new List<Type> ();
-			for (var t = target.GetType (); t != null; t = t.BaseType)
-				types.Add (t);
-			types.AddRange (target.GetType ().GetInterfaces ());
-			foreach (var t in types)
+			foreach (var t in Hierarchy (target.GetType ()))
 				foreach (var m in t.GetMethods (BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly))
 					if (m.GetCustomAttribute<RegisterAttribute> (false) is RegisterAttribute r && r.Name == name && r.Signature == sig)
 						return m.Invoke (target, BindingFlags.DoNotWrapExceptions, null, Adapt (m.GetParameters (), args), null);
