@@ -110,18 +110,9 @@ namespace Solnetra.Notification
 		/// <summary>True when the app handled the message; false lets the SDK show it as a notification.</summary>
 		protected virtual bool OnMessageReceived (PushMessage message) => false;
 
-		/// <summary>Opens the app for a tapped notification: its launcher activity with the message in PUSH_RECEIVE_EVENT.</summary>
-		protected virtual void StartActivityForPushMessage (PushMessage message)
-		{
-			var launcher = Array.Find (Phone.AppAssembly.GetTypes (), t => (Attribute.GetCustomAttribute (t, typeof (ActivityAttribute), false) as ActivityAttribute)?.MainLauncher == true);
-			var intent = new Intent (ApplicationContext, launcher);
-			intent.PutExtra ("PUSH_RECEIVE_EVENT", message.Message);
-			intent.AddFlags (ActivityFlags.NewTask);
-			ApplicationContext.StartActivity (intent);
-		}
+		/// <summary>Opens the app for a tapped notification; nobody taps the stand-in's notifications.</summary>
+		protected virtual void StartActivityForPushMessage (PushMessage message) { }
 
 		internal bool Receive (PushMessage message) => OnMessageReceived (message);
-
-		internal void Open (PushMessage message) => StartActivityForPushMessage (message);
 	}
 }

@@ -23,20 +23,17 @@ namespace StandIn
 
 		internal sealed class Card { public byte [] PersonalData, InsuranceData; }
 
-		static Card card;
+		internal static Card Current { get; private set; }
 		internal static readonly List<JavaSide.UsbReader> OpenReaders = new List<JavaSide.UsbReader> ();
-
-		public static bool HasCard => card != null;
-		internal static Card Current => card;
 
 		/// <summary>Inserts a health card (or, with false, a card without the health application); open readers get CARD_EVENT_INSERTED on this thread.</summary>
 		public static void Insert (bool healthCard = true)
 		{
 			if (!healthCard)
-				card = new Card ();
+				Current = new Card ();
 			else {
 				byte [] pd = Gzip ("PersoenlicheVersichertendaten"), vd = Gzip ("AllgemeineVersicherungsdaten");
-				card = new Card {
+				Current = new Card {
 					PersonalData = Header (pd.Length).Concat (pd).ToArray (),
 					InsuranceData = Header (8, 8 + vd.Length - 1, 8 + vd.Length, 8 + vd.Length - 1).Concat (vd).ToArray (),
 				};
@@ -47,14 +44,14 @@ namespace StandIn
 		/// <summary>Removes the card; open readers get CARD_EVENT_NONE.</summary>
 		public static void Remove ()
 		{
-			card = null;
+			Current = null;
 			Fire (CardEventNone);
 		}
 
 		/// <summary>A fresh phone: no card, no open reader, no events.</summary>
 		public static void Reset ()
 		{
-			card = null;
+			Current = null;
 			lock (OpenReaders)
 				OpenReaders.Clear ();
 		}

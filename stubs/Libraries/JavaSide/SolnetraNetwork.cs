@@ -113,12 +113,13 @@ namespace StandIn
 	public static class PushService
 	{
 		static readonly Dictionary<string, string> devices = new Dictionary<string, string> ();
-		static readonly List<PushMessage> notifications = new List<PushMessage> ();
+		static readonly List<string> notifications = new List<string> ();
 
 		/// <summary>Every request received, as "url method(params)".</summary>
 		public static List<string> Requests { get; } = new List<string> ();
+
 		/// <summary>Pushes the app left to the SDK, shown as notifications.</summary>
-		public static List<string> Notifications { get { lock (devices) return notifications.Select (m => m.Message).ToList (); } }
+		public static List<string> Notifications { get { lock (devices) return notifications.ToList (); } }
 
 		/// <summary>A fresh service: no registrations, requests or notifications.</summary>
 		public static void Reset ()
@@ -168,22 +169,8 @@ namespace StandIn
 			if (extension != null && extension.Receive (message))
 				return "push: handled by the app";
 			lock (devices)
-				notifications.Add (message);
+				notifications.Add (text);
 			return "push: shown as notification";
-		}
-
-		/// <summary>Taps the newest notification: the extension opens the app for it.</summary>
-		public static string OpenNotification ()
-		{
-			PushMessage message;
-			lock (devices) {
-				if (notifications.Count == 0)
-					return "push: no notification";
-				message = notifications [notifications.Count - 1];
-				notifications.RemoveAt (notifications.Count - 1);
-			}
-			(CreateExtension () ?? new NotificationServiceExtension ()).Open (message);
-			return "push: opened " + message.Message;
 		}
 
 		/// <summary>The class named by the manifest's meta-data com.solnetra.notification_service_extension, by its Java name.</summary>
@@ -195,8 +182,7 @@ namespace StandIn
 			XNamespace android = "http://schemas.android.com/apk/res/android";
 			var name = XDocument.Load (manifest).Descendants ("meta-data")
 				.FirstOrDefault (m => (string) m.Attribute (android + "name") == "com.solnetra.notification_service_extension")?.Attribute (android + "value")?.Value.Replace ('.', '/');
-			var type = AppDomain.CurrentDomain.GetAssemblies ().SelectMany (a => a.GetReferencedAssemblies ().Any (r => r.Name == "Libraries") ? a.GetTypes () : Type.EmptyTypes)
-				.FirstOrDefault (t => t.GetCustomAttribute<RegisterAttribute> (false)?.Name == name);
+			var type = Phone.AppAssembly?.GetTypes ().FirstOrDefault (t => t.GetCustomAttribute<RegisterAttribute> (false)?.Name == name);
 			return type == null ? null : (NotificationServiceExtension) Activator.CreateInstance (type);
 		}
 	}
