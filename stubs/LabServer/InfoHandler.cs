@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using fenlaNex.Core.Api.V2.Common;
 using Newtonsoft.Json.Linq;
 
 namespace LabServer
@@ -11,7 +12,7 @@ namespace LabServer
     /// </summary>
     static class InfoHandler
     {
-        static readonly string[] PushFlags = { "PushNormal", "PushUrgent", "PushConfirmable", "PushPatho", "PushHighPatho", "PushNews" };
+        static readonly string[] PushFlags = typeof(PushProperties).GetProperties().Select(p => p.Name).ToArray();
 
         public static void Map(Dictionary<string, Func<Call, JToken>> r)
         {

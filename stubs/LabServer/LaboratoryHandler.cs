@@ -15,7 +15,7 @@ namespace LabServer
 
         public static void Map(Dictionary<string, Func<Call, JToken>> r)
         {
-            r[A + "Get"] = c => new JArray(c.Data["Laboratories"].Select(l => { var o = (JObject)l.DeepClone(); o.Remove("Contacts"); return o; }));
+            r[A + "Get"] = c => new JArray(c.Data["Laboratories"].Select(Store.WithoutContacts));
             r[A + "GetContacts"] = c => Laboratory(c, c.Get<int>("LaboratoryId"))["Contacts"].DeepClone();
             r[A + "GetMessages"] = c =>
             {

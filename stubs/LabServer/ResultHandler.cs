@@ -17,8 +17,7 @@ namespace LabServer
         public static void Map(Dictionary<string, Func<Call, JToken>> r)
         {
             r[A + "Search"] = Search;
-            r[A + "GetNewest"] = c => new JArray(Filter(c, c.Get<string>("Query"), 0, null, DateTime.Today.AddDays(-c.Get<int>("DaysInPast")), null)
-                .Skip(c.Get<int?>("StartIndex") ?? 0).Take(c.Get<int?>("ResultCount") ?? int.MaxValue).Select(x => Item(c.Data, x)));
+            r[A + "GetNewest"] = c => Page(c, Filter(c, c.Get<string>("Query"), 0, null, DateTime.Today.AddDays(-c.Get<int>("DaysInPast")), null));
             r[A + "GetResultCounter"] = Counter;
             r[A + "GetDetails"] = Details;
             r[A + "GetDocument"] = Document;
@@ -90,8 +89,13 @@ namespace LabServer
         }
 
         static JToken Search(Call c) =>
-            new JArray(Filter(c, c.Get<string>("Query"), c.Get<ResultSearchType>("SearchType"), c.Get<ResultFilter[]>("Filter"), c.Get<DateTime?>("StartDate"), c.Get<DateTime?>("EndDate"))
-                .Skip(c.Get<int?>("StartIndex") ?? 0).Take(c.Get<int?>("ResultCount") ?? int.MaxValue).Select(r => Item(c.Data, r)));
+            Page(c, Filter(c, c.Get<string>("Query"), c.Get<ResultSearchType>("SearchType"), c.Get<ResultFilter[]>("Filter"), c.Get<DateTime?>("StartDate"), c.Get<DateTime?>("EndDate")));
+
+        /// <summary>
+        /// The page that StartIndex and ResultCount ask for, as list items.
+        /// </summary>
+        static JArray Page(Call c, IEnumerable<JObject> results) =>
+            new JArray(results.Skip(c.Get<int?>("StartIndex") ?? 0).Take(c.Get<int?>("ResultCount") ?? int.MaxValue).Select(r => Item(c.Data, r)));
 
         static JToken Counter(Call c)
         {
@@ -137,8 +141,7 @@ namespace LabServer
                 })));
             }
             var patient = Store.ById(c.Data["Patients"], (int)r["PatientId"]);
-            var lab = (JObject)Store.ById(c.Data["Laboratories"], (int)r["LaboratoryId"]).DeepClone();
-            lab.Remove("Contacts");
+            var lab = Store.WithoutContacts(Store.ById(c.Data["Laboratories"], (int)r["LaboratoryId"]));
             return new JObject
             {
                 ["ResultSections"] = sections, ["Laboratory"] = lab, ["Sender"] = Store.ById(c.Data["Senders"], (int)patient["SenderId"]).DeepClone(),

@@ -86,20 +86,23 @@ namespace LabServer
             {
                 throw new ArgumentException("LabServer listens on loopback only: " + url);
             }
-            int port = uri.Port;
-            if (port == 0)
-            {
-                var probe = new TcpListener(IPAddress.Loopback, 0);
-                probe.Start();
-                port = ((IPEndPoint)probe.LocalEndpoint).Port;
-                probe.Stop();
-            }
             string path = uri.AbsolutePath.EndsWith("/") ? uri.AbsolutePath : uri.AbsolutePath + "/";
-            return new Server($"{uri.Scheme}://{uri.Host}:{port}{path}",
-                Store.Load(dataFile ?? Path.Combine(AppContext.BaseDirectory, "seed.json")));
+            var data = Store.Load(dataFile ?? Path.Combine(AppContext.BaseDirectory, "seed.json"));
+            for (int tries = 1; ; tries++)
+            {
+                int port = uri.Port;
+                if (port == 0)
+                {
+                    var probe = new TcpListener(IPAddress.Loopback, 0);
+                    probe.Start();
+                    port = ((IPEndPoint)probe.LocalEndpoint).Port;
+                    probe.Stop();
+                }
+                // a free port may be taken by another server between the probe and the start: probe again
+                try { return new Server($"{uri.Scheme}://{uri.Host}:{port}{path}", data); }
+                catch (HttpListenerException) when (uri.Port == 0 && tries < 5) { }
+            }
         }
-
-        public void Stop() => Dispose();
 
         public void Dispose()
         {

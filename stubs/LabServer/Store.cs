@@ -51,6 +51,16 @@ namespace LabServer
 
         public static JObject ById(IEnumerable<JToken> list, int? id) => list.OfType<JObject>().FirstOrDefault(o => (int?)o["Id"] == id);
 
+        /// <summary>
+        /// A copy of the laboratory as lists and result details show it, without its contacts.
+        /// </summary>
+        public static JObject WithoutContacts(JToken laboratory)
+        {
+            var copy = (JObject)laboratory.DeepClone();
+            copy.Remove("Contacts");
+            return copy;
+        }
+
         public int NextId(JArray list) => list.Count == 0 ? 1 : list.Max(o => (int?)o["Id"] ?? 0) + 1;
 
         public JObject UserByName(string name) =>
