@@ -24,10 +24,22 @@ namespace Telvenor.Core.Logging
         class ForwardingLogger : ILogger
         {
             readonly Type type;
+            // the wrapper last seen and the logger it gave; asked again only after Init sets another
+            Tuple<ILoggerWrapper, ILogger> resolved = Tuple.Create<ILoggerWrapper, ILogger>(null, null);
 
             public ForwardingLogger(Type type) { this.type = type; }
 
-            ILogger Target { get { return wrapper?.GetLogger(type); } }
+            ILogger Target
+            {
+                get
+                {
+                    var current = wrapper;
+                    var last = resolved;
+                    if (last.Item1 != current)
+                        resolved = last = Tuple.Create(current, current?.GetLogger(type));
+                    return last.Item2;
+                }
+            }
 
             public void Debug(string message) { Target?.Debug(message); }
             public void Error(string message) { Target?.Error(message); }
