@@ -12,12 +12,12 @@ namespace labGate.Tests
     /// <summary>The LabServer in-process on a free loopback port and the Device's driver on a fresh phone mapped to it.</summary>
     public sealed class DeviceFixture : IDisposable
     {
-        public LabServer.Server Server { get; private set; } = LabServer.Server.Start("http://127.0.0.1:0/");
+        public LabServer.Server Server { get; private set; }
 
         /// <summary>Starts the app on a fresh phone (new data folder) with the web-service host mapped to a fresh server.</summary>
         public Driver Launch()
         {
-            Server.Dispose();
+            Server?.Dispose();
             Server = LabServer.Server.Start("http://127.0.0.1:0/");
             return Driver.Launch(null, new Dictionary<string, string> { [Driver.WebHost] = Server.BaseUrl });
         }
@@ -33,6 +33,6 @@ namespace labGate.Tests
             return driver;
         }
 
-        public void Dispose() => Server.Dispose();
+        public void Dispose() => Server?.Dispose();
     }
 }

@@ -63,6 +63,9 @@ namespace labGate.Tests
             var sent = fixture.Server.Data["Messages"].Last();
             Assert.Equal(3, (int)sent["ResultId"]);
             Assert.Equal("Please repeat the TSH.", (string)sent["Text"]);
+            driver.Do("type et_lab_message Second question");
+            driver.Do("tap bu_send_lab_message");
+            driver.Do("dialog ok");
 
             driver.Do("back");
             driver.Do("tap tv_lab_name");
@@ -72,31 +75,9 @@ namespace labGate.Tests
             Assert.DoesNotContain("(disabled)", driver.State("historyButton"));
             driver.Do("tap historyButton");
             Assert.StartsWith("Dr. Hans Berg, ", driver.Text("Date"));
-            Assert.Equal("Please repeat the TSH.", driver.Text("messageText"));
-        }
-
-        [Fact]
-        public void HistoryListsTheResultsMessagesNewestFirst()
-        {
-            var driver = fixture.LogIn();
-            driver.Do("tap tv1:3"); // result 4 of Weber, Alex
-            driver.Do("tap tv_lab_name");
-            driver.Do("tab Message");
-            driver.Do("type nameText Dr. Hans Berg");
-            driver.Do("type emailText hans@praxis.com");
-            driver.Do("type phoneText 030 555123");
-            foreach (var text in new[] { "First", "Second" })
-            {
-                driver.Do("type et_lab_message " + text);
-                driver.Do("tap bu_send_lab_message");
-                driver.Do("dialog ok");
-            }
-            driver.Do("back");
-            driver.Do("tap tv_lab_name");
-            driver.Do("tab Message");
-            driver.Do("tap historyButton");
-            Assert.Equal("Second", driver.Text("messageText"));
-            Assert.Equal("First", driver.Text("messageText:1"));
+            // newest first
+            Assert.Equal("Second question", driver.Text("messageText"));
+            Assert.Equal("Please repeat the TSH.", driver.Text("messageText:1"));
         }
 
         [Fact]

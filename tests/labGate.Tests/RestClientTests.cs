@@ -36,7 +36,7 @@ namespace labGate.Tests
             return core;
         }
 
-        JObject Result(int id) => (JObject)server.Data["Results"].First(r => (int)r["Id"] == id);
+        JObject Result(int id) => Store.ById(server.Data["Results"], id);
 
         int Stored(string controller) => ((JArray)server.Data.Root["Generic"]?[controller])?.Count ?? 0;
 
@@ -48,7 +48,7 @@ namespace labGate.Tests
         [Fact]
         public async Task SignInPasswordsAndAccountRequests()
         {
-            var login = Login().Authentication.Login("doctor", "Sample#2024", "d", "android", "14", "m", "", "");
+            var login = core.Authentication.Login("doctor", "Sample#2024", "d", "android", "14", "m", "", "");
             Assert.False(string.IsNullOrWhiteSpace(login.Token));
             core.Authentication.Ping();
             var auth = (RestAuthentication)core.Authentication;

@@ -28,54 +28,44 @@ namespace labGate.Tests
         [Fact]
         public void SettingsShowAndStoreThePushSwitchesAndOpenTheAccountRows()
         {
-            var saved = Push.DeepClone();
-            try
-            {
-                var driver = LogIn();
-                driver.Do("menu menu_settings");
-                Assert.Equal("labGate_mobile.Android.SettingsActivity", driver.Activity.GetType().FullName);
-                foreach (var (id, flag) in new[] { ("tb_normal_result", "PushNormal"), ("tb_urgent_result", "PushUrgent"), ("tb_confirmable_result", "PushConfirmable"),
-                    ("tb_patho_result", "PushPatho"), ("tb_highPatho_result", "PushHighPatho"), ("tb_news", "PushNews") })
-                    Assert.StartsWith((bool)Push[flag] ? "[x]" : "[ ]", driver.State(id));
+            var driver = LogIn();
+            driver.Do("menu menu_settings");
+            Assert.Equal("labGate_mobile.Android.SettingsActivity", driver.Activity.GetType().FullName);
+            foreach (var (id, flag) in new[] { ("tb_normal_result", "PushNormal"), ("tb_urgent_result", "PushUrgent"), ("tb_confirmable_result", "PushConfirmable"),
+                ("tb_patho_result", "PushPatho"), ("tb_highPatho_result", "PushHighPatho"), ("tb_news", "PushNews") })
+                Assert.StartsWith((bool)Push[flag] ? "[x]" : "[ ]", driver.State(id));
 
-                driver.Do("check tb_news on");
-                driver.Do("check tb_urgent_result off");
-                Assert.True((bool)Push["PushNews"]);
-                Assert.False((bool)Push["PushUrgent"]);
-                Assert.True((bool)Push["PushNormal"]);
+            driver.Do("check tb_news on");
+            driver.Do("check tb_urgent_result off");
+            Assert.True((bool)Push["PushNews"]);
+            Assert.False((bool)Push["PushUrgent"]);
+            Assert.True((bool)Push["PushNormal"]);
 
-                driver.Do("back");
-                driver.Do("menu menu_settings");
-                Assert.StartsWith("[x]", driver.State("tb_news"));
-                Assert.StartsWith("[ ]", driver.State("tb_urgent_result"));
+            driver.Do("back");
+            driver.Do("menu menu_settings");
+            Assert.StartsWith("[x]", driver.State("tb_news"));
+            Assert.StartsWith("[ ]", driver.State("tb_urgent_result"));
 
-                driver.Do("tap textRow");
-                Assert.Equal("labGate_mobile.Android.ChangePasswordActivity", driver.Activity.GetType().FullName);
-                Assert.True(driver.Shows("et_cp_old_password"));
-                driver.Do("back");
-                Assert.Equal("Fingerprint", driver.Text("textRow:1"));
-                driver.Do("tap textRow:1");
-                Assert.Equal("labGate_mobile.Android.TouchIdActivity", driver.Activity.GetType().FullName);
-                Assert.True(driver.Shows("tb_touch_id"));
-            }
-            finally { fixture.Server.Data.UserByName("doctor")["Push"] = saved; }
+            driver.Do("tap textRow");
+            Assert.Equal("labGate_mobile.Android.ChangePasswordActivity", driver.Activity.GetType().FullName);
+            Assert.True(driver.Shows("et_cp_old_password"));
+            driver.Do("back");
+            Assert.Equal("Fingerprint", driver.Text("textRow:1"));
+            driver.Do("tap textRow:1");
+            Assert.Equal("labGate_mobile.Android.TouchIdActivity", driver.Activity.GetType().FullName);
+            Assert.True(driver.Shows("tb_touch_id"));
         }
 
         [Fact]
         public void ATogglePastTheSessionEndLeadsToTheLoginScreen()
         {
-            var saved = Push.DeepClone();
-            try
-            {
-                var driver = LogIn();
-                driver.Do("menu menu_settings");
-                lock (fixture.Server.Data) fixture.Server.Data.Sessions.Clear();
-                var screen = driver.Do("check tb_news on");
-                Assert.DoesNotContain("AndroidRuntime", screen);
-                Assert.Contains("toast: " + driver.Activity.Resources.GetString(fenlaNex.Android.Resource.String.session_timeout), screen);
-                Assert.Equal("labGate_mobile.Android.MainActivity", driver.Activity.GetType().FullName);
-            }
-            finally { fixture.Server.Data.UserByName("doctor")["Push"] = saved; }
+            var driver = LogIn();
+            driver.Do("menu menu_settings");
+            lock (fixture.Server.Data) fixture.Server.Data.Sessions.Clear();
+            var screen = driver.Do("check tb_news on");
+            Assert.DoesNotContain("AndroidRuntime", screen);
+            Assert.Contains("toast: " + driver.Activity.Resources.GetString(fenlaNex.Android.Resource.String.session_timeout), screen);
+            Assert.Equal("labGate_mobile.Android.MainActivity", driver.Activity.GetType().FullName);
         }
 
         static int Graphs(View root) => root is ImageView i && i.Id == fenlaNex.Android.Resource.Id.image2 && i.ImageBitmap != null ? 1
@@ -135,15 +125,10 @@ namespace labGate.Tests
             Assert.Equal(System.DateTime.Today.AddDays(-8).ToShortDateString(), driver.Text("newsDate"));
             Assert.Contains("same day", driver.Text("newsContent"));
 
-            var news = (JArray)fixture.Server.Data["News"].DeepClone();
-            try
-            {
-                fixture.Server.Data["News"].Clear();
-                driver.Do("menu menu_news");
-                Assert.Equal(driver.Activity.Resources.GetString(fenlaNex.Android.Resource.String.noNews), driver.Text("noNews"));
-                Assert.False(driver.Shows("tv1"));
-            }
-            finally { fixture.Server.Data.Root["News"] = news; }
+            fixture.Server.Data["News"].Clear();
+            driver.Do("menu menu_news");
+            Assert.Equal(driver.Activity.Resources.GetString(fenlaNex.Android.Resource.String.noNews), driver.Text("noNews"));
+            Assert.False(driver.Shows("tv1"));
         }
 
         [Fact]

@@ -1,7 +1,6 @@
 using System.Linq;
 using System.Threading;
 using Device;
-using Newtonsoft.Json.Linq;
 using StandIn;
 using Xunit;
 
@@ -20,7 +19,6 @@ namespace labGate.Tests
             return driver.Screen;
         }
         string Activity(Driver driver) => driver.Activity.GetType().Name;
-        JObject User(string name) => fixture.Server.Data.UserByName(name);
         LabServer.Session Session => fixture.Server.Data.Sessions.Values.Single();
 
         [Fact]
@@ -48,33 +46,25 @@ namespace labGate.Tests
         [Fact]
         public void ExpiredPasswordIsChangedUnderTheRulesAndThenLogsIn()
         {
-            try
-            {
-                var driver = fixture.Launch();
-                var screen = Do(driver, "tap bu_scroll_login", "type et_user expired", "type et_password Old#pass1", "tap bu_login");
-                Assert.Contains("dialog \"Attention\": Your password has expired.", screen);
-                Do(driver, "dialog OK");
-                Assert.Equal("ChangePasswordActivity", Activity(driver));
+            var driver = fixture.Launch();
+            var screen = Do(driver, "tap bu_scroll_login", "type et_user expired", "type et_password Old#pass1", "tap bu_login");
+            Assert.Contains("dialog \"Attention\": Your password has expired.", screen);
+            Do(driver, "dialog OK");
+            Assert.Equal("ChangePasswordActivity", Activity(driver));
 
-                Do(driver, "type et_cp_old_password wrong", "type et_cp_new_password New#pass2", "type et_cp_new_password_rep New#pass3");
-                Assert.False(driver.Find("bu_cp_save").Enabled);
-                Assert.Contains("toast: The old password is wrong.", Do(driver, "type et_cp_new_password_rep New#pass2", "tap bu_cp_save"));
-                Assert.Contains("toast: The new password is not valid.",
-                    Do(driver, "type et_cp_old_password Old#pass1", "type et_cp_new_password Newpass22", "type et_cp_new_password_rep Newpass22", "tap bu_cp_save"));
-                Assert.Equal("", driver.Text("et_cp_new_password"));
-                Assert.Contains("toast: The password has been changed.",
-                    Do(driver, "type et_cp_new_password New#pass2", "type et_cp_new_password_rep New#pass2", "tap bu_cp_save"));
+            Do(driver, "type et_cp_old_password wrong", "type et_cp_new_password New#pass2", "type et_cp_new_password_rep New#pass3");
+            Assert.False(driver.Find("bu_cp_save").Enabled);
+            Assert.Contains("toast: The old password is wrong.", Do(driver, "type et_cp_new_password_rep New#pass2", "tap bu_cp_save"));
+            Assert.Contains("toast: The new password is not valid.",
+                Do(driver, "type et_cp_old_password Old#pass1", "type et_cp_new_password Newpass22", "type et_cp_new_password_rep Newpass22", "tap bu_cp_save"));
+            Assert.Equal("", driver.Text("et_cp_new_password"));
+            Assert.Contains("toast: The password has been changed.",
+                Do(driver, "type et_cp_new_password New#pass2", "type et_cp_new_password_rep New#pass2", "tap bu_cp_save"));
 
-                Do(driver, "type et_user expired", "type et_password New#pass2", "tap bu_login");
-                Assert.Equal("NewDashboardActivity", Activity(driver));
-                Do(driver, "menu menu_settings", "tap textRow:0");
-                Assert.Equal("ChangePasswordActivity", Activity(driver));
-            }
-            finally
-            {
-                User("expired")["Password"] = "Old#pass1";
-                User("expired")["PasswordExpired"] = true;
-            }
+            Do(driver, "type et_user expired", "type et_password New#pass2", "tap bu_login");
+            Assert.Equal("NewDashboardActivity", Activity(driver));
+            Do(driver, "menu menu_settings", "tap textRow:0");
+            Assert.Equal("ChangePasswordActivity", Activity(driver));
         }
 
         [Fact]
@@ -151,7 +141,6 @@ namespace labGate.Tests
         [Fact]
         public void EveryDrawerEntryOpensItsScreenAndAnEndedTokenBringsTheLoginScreen()
         {
-            fixture.Server.Data.Sessions.Clear();
             var driver = fixture.LogIn();
             var entries = new[]
             {
@@ -176,7 +165,6 @@ namespace labGate.Tests
         {
             foreach (var steps in new[] { new[] { "menu menu_logout" }, new[] { "home", "wait 31", "resume" }, new[] { "screen off", "wait 11", "screen on" } })
             {
-                fixture.Server.Data.Sessions.Clear();
                 var driver = fixture.LogIn();
                 Assert.Single(fixture.Server.Data.Sessions);
                 Do(driver, steps);
