@@ -167,7 +167,6 @@ namespace Device
         static IEnumerable<View> Roots()
         {
             var d = Phone.CurrentDialog;
-            if (d is AlertDialog a && a.View != null) yield return a.View;
             if (d is DialogFragment f && f.View != null) yield return f.View;
             if (PopupWindow.Shown?.ContentView != null) yield return PopupWindow.Shown.ContentView;
             if (Phone.CurrentActivity?.ContentView != null) yield return Phone.CurrentActivity.ContentView;
@@ -310,7 +309,6 @@ namespace Device
                     sb.AppendLine();
                     for (int i = 0; a.Items != null && i < a.Items.Length; i++)
                         sb.Append("  item ").Append(i).Append(a.CheckedItems == null ? " " : a.CheckedItems[i] ? " [x] " : " [ ] ").AppendLine(a.Items[i]);
-                    if (a.View != null) Tree(sb, a.View, 1);
                     foreach (var b in a.Buttons) sb.Append("  button ").Append(b.Key.ToString().ToLowerInvariant()).Append(" \"").Append(b.Value).AppendLine("\"");
                 }
                 else if (d is DialogFragment f)

@@ -37,8 +37,6 @@ namespace Android.Content
         public string PackageName => PackageManager.App.PackageName;
         public PackageManager PackageManager => PackageManager.Instance;
         public Looper MainLooper => Looper.MainLooper;
-        public Java.IO.File FilesDir => Dir("files");
-        public Java.IO.File CacheDir => Dir("cache");
 
         static Java.IO.File Dir(string path)
         {
@@ -77,13 +75,6 @@ namespace Android.Content
 
         public void StartActivity(Intent intent) => Phone.StartActivity(intent);
         public void StartActivity(Type type) => StartActivity(new Intent(this, type));
-
-        /// <summary>Starts a service; this app declares none, so an intent naming anything else starts nothing and gives null.</summary>
-        public ComponentName StartService(Intent service)
-        {
-            Phone.Log("W", "ActivityManager", "Unable to start service Intent { " + service.Describe() + " }: not found");
-            return null;
-        }
 
         public Intent RegisterReceiver(BroadcastReceiver receiver, IntentFilter filter)
         {

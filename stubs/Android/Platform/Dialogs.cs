@@ -48,7 +48,6 @@ namespace Android.App
     public class AlertDialog : Dialog
     {
         readonly Dictionary<DialogButtonType, (string text, EventHandler<DialogClickEventArgs> handler)> buttons = new Dictionary<DialogButtonType, (string, EventHandler<DialogClickEventArgs>)>();
-        EventHandler<DialogClickEventArgs> itemHandler;
         EventHandler<DialogMultiChoiceClickEventArgs> multiChoiceHandler;
 
         internal AlertDialog(Context context) : base(context) { }
@@ -58,7 +57,6 @@ namespace Android.App
         public string[] Items { get; private set; }
         /// <summary>The check marks of multi-choice items, null for other dialogs.</summary>
         public bool[] CheckedItems { get; private set; }
-        public View View { get; private set; }
         /// <summary>The buttons shown, by type, with their text.</summary>
         public IReadOnlyDictionary<DialogButtonType, string> Buttons => buttons.ToDictionary(b => b.Key, b => b.Value.text);
 
@@ -76,20 +74,12 @@ namespace Android.App
             return true;
         }
 
-        /// <summary>The user taps item n: a multi-choice item toggles its check, a plain item is chosen and closes the dialog.</summary>
+        /// <summary>The user taps multi-choice item n: it toggles its check.</summary>
         public bool PressItem(int n)
         {
             if (Items == null || n < 0 || n >= Items.Length) return false;
-            if (CheckedItems != null)
-            {
-                CheckedItems[n] = !CheckedItems[n];
-                multiChoiceHandler?.Invoke(this, new DialogMultiChoiceClickEventArgs(n, CheckedItems[n]));
-            }
-            else
-            {
-                Dismiss();
-                itemHandler?.Invoke(this, new DialogClickEventArgs(n));
-            }
+            CheckedItems[n] = !CheckedItems[n];
+            multiChoiceHandler?.Invoke(this, new DialogMultiChoiceClickEventArgs(n, CheckedItems[n]));
             return true;
         }
 
@@ -108,7 +98,6 @@ namespace Android.App
             public Builder SetTitle(int titleId) => SetTitle(Text(titleId));
             public Builder SetMessage(string message) => Step(d => d.Message = message);
             public Builder SetMessage(int messageId) => SetMessage(Text(messageId));
-            public Builder SetView(View view) => Step(d => d.View = view);
             public Builder SetCancelable(bool cancelable) => Step(d => d.SetCancelable(cancelable));
             public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) => Step(d => d.buttons[DialogButtonType.Positive] = (text, handler));
             public Builder SetPositiveButton(int textId, EventHandler<DialogClickEventArgs> handler) => SetPositiveButton(Text(textId), handler);
@@ -116,7 +105,6 @@ namespace Android.App
             public Builder SetNegativeButton(int textId, EventHandler<DialogClickEventArgs> handler) => SetNegativeButton(Text(textId), handler);
             public Builder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) => Step(d => d.buttons[DialogButtonType.Neutral] = (text, handler));
             public Builder SetNeutralButton(int textId, EventHandler<DialogClickEventArgs> handler) => SetNeutralButton(Text(textId), handler);
-            public Builder SetItems(string[] items, EventHandler<DialogClickEventArgs> handler) => Step(d => { d.Items = items; d.itemHandler = handler; });
             public Builder SetMultiChoiceItems(string[] items, bool[] checkedItems, EventHandler<DialogMultiChoiceClickEventArgs> handler)
                 => Step(d => { d.Items = items; d.CheckedItems = checkedItems ?? new bool[items.Length]; d.multiChoiceHandler = handler; });
 

@@ -22,7 +22,6 @@ namespace Android.App
         public Bundle Arguments { get; set; }
         public string Tag { get; internal set; }
         public bool IsHidden { get; internal set; }
-        public bool IsAdded => Activity != null;
         public View View { get; internal set; }
         public FragmentManager FragmentManager => manager;
         public Resources Resources => Application.Context.Resources;

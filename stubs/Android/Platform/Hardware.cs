@@ -70,7 +70,6 @@ namespace Android.Hardware.Usb
     {
         public const string ActionUsbDeviceAttached = "android.hardware.usb.action.USB_DEVICE_ATTACHED";
         public const string ActionUsbDeviceDetached = "android.hardware.usb.action.USB_DEVICE_DETACHED";
-        public const string ActionUsbAccessoryDetached = "android.hardware.usb.action.USB_ACCESSORY_DETACHED";
         public const string ExtraDevice = "device";
         public const string ExtraPermissionGranted = "permission";
 

@@ -227,7 +227,6 @@ namespace Java.IO
         public string Name => System.IO.Path.GetFileName(Path);
 
         public bool Exists() => System.IO.File.Exists(Path) || System.IO.Directory.Exists(Path);
-        public bool IsDirectory => System.IO.Directory.Exists(Path);
         public bool CanRead() => Exists();
         public bool SetReadable(bool readable) => Exists();
         public bool SetWritable(bool writable) => Exists();

@@ -61,7 +61,6 @@ namespace Android.OS
     {
         Looper() { }
         public static Looper MainLooper { get; } = new Looper();
-        public static Looper MyLooper() => Phone.IsUiThread ? MainLooper : null;
     }
 
     public class Handler : Java.Lang.Object

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
+using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
 using Android.Hardware.Fingerprints;
@@ -96,8 +97,7 @@ namespace StandIn
         {
             var due = DateTime.UtcNow.AddMilliseconds(ms);
             lock (gate) delayed.Add(due);
-            Timer timer = null;
-            timer = new Timer(_ => { timer.Dispose(); lock (gate) delayed.Remove(due); Post(a); }, null, Math.Max(0, ms), Timeout.Infinite);
+            Task.Delay(TimeSpan.FromMilliseconds(Math.Max(0, ms))).ContinueWith(_ => { lock (gate) delayed.Remove(due); Post(a); });
         }
 
         /// <summary>Runs a on the UI thread and waits for it; its exception is rethrown here.</summary>
@@ -168,10 +168,11 @@ namespace StandIn
                 else if (flags.HasFlag(ActivityFlags.ClearTop))
                 {
                     int i = stack.FindLastIndex(a => a.GetType() == type);
+                    int from = i + (singleTop ? 1 : 0);
                     if (i >= 0)
                     {
-                        gone.AddRange(stack.Skip(i + (singleTop ? 1 : 0)));
-                        stack.RemoveRange(i + (singleTop ? 1 : 0), stack.Count - i - (singleTop ? 1 : 0));
+                        gone.AddRange(stack.Skip(from));
+                        stack.RemoveRange(from, stack.Count - from);
                     }
                 }
             }
@@ -187,7 +188,7 @@ namespace StandIn
             var activity = (Activity)Activator.CreateInstance(type);
             activity.Intent = intent;
             activity.noHistory = attr?.NoHistory == true || flags.HasFlag(ActivityFlags.NoHistory);
-            if (attr?.Label != null) activity.Title = Application.Context.Resources.ResolveString(attr.Label);
+            if (attr?.Label != null) activity.Title = Android.Views.LayoutInflater.ResolveText(Application.Context.Resources, attr.Label);
             top?.MoveTo(Activity.State.Paused);
             lock (stack) stack.Add(activity);
             activity.MoveTo(Activity.State.Resumed);
@@ -238,7 +239,6 @@ namespace StandIn
         public static void Home() => Run(() =>
         {
             InBackground = true;
-            CurrentActivity?.MoveTo(Activity.State.Paused);
             CurrentActivity?.MoveTo(Activity.State.Stopped);
         });
 
@@ -292,7 +292,6 @@ namespace StandIn
         public static void ScreenOff() => Run(() =>
         {
             SendBroadcast(new Intent(Intent.ActionScreenOff));
-            CurrentActivity?.MoveTo(Activity.State.Paused);
             CurrentActivity?.MoveTo(Activity.State.Stopped);
         });
 

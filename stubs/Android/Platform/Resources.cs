@@ -25,13 +25,14 @@ namespace Android.Content.Res
         static Dictionary<(string type, string name), int> ids;
         static readonly Dictionary<string, int> platformIds = new Dictionary<string, int>();
         static Dictionary<(string type, string name), string> values;
+        static readonly Dictionary<string, XElement> xmlFiles = new Dictionary<string, XElement>();
 
         internal static readonly Resources App = new Resources();
         /// <summary>The platform's resources (ids named android:id/...).</summary>
         public static Resources System => App;
 
         /// <summary>The app's Resources/ folder; default "Resources" beside the entry assembly.</summary>
-        public static string ResourceDirectory { get => resourceDirectory; set { lock (gate) { resourceDirectory = value; values = null; } } }
+        public static string ResourceDirectory { get => resourceDirectory; set { lock (gate) { resourceDirectory = value; values = null; xmlFiles.Clear(); } } }
         static string resourceDirectory = global::System.IO.Path.Combine(AppContext.BaseDirectory, "Resources");
         /// <summary>Namespace of the designer class (the app's package before a manifest says otherwise).</summary>
         internal static string DesignerNamespace { get { Load(); return designer?.Namespace; } }
@@ -110,7 +111,6 @@ namespace Android.Content.Res
 
         public string GetString(int id) => Unescape(Value(id, "string"));
         public bool GetBoolean(int id) => bool.Parse(Value(id, "bool").Trim());
-        public int GetInteger(int id) => int.Parse(Value(id, "integer").Trim(), CultureInfo.InvariantCulture);
         public Drawable GetDrawable(int id) { GetResourceEntryName(id); return new ColorDrawable(Color.Transparent); }
 
         /// <summary>#RGB, #ARGB, #RRGGBB or #AARRGGBB.</summary>
@@ -123,9 +123,17 @@ namespace Android.Content.Res
             return new Color((int)argb);
         }
 
-        /// <summary>"@string/x" as its text, other labels as they are.</summary>
-        internal string ResolveString(string label)
-            => label.StartsWith("@string/") ? GetString(GetIdentifier(label.Substring(1), null, null)) : label;
+        /// <summary>The root element of &lt;ResourceDirectory&gt;/kind/&lt;entry name&gt;.xml (layouts, menus, animations), read once; null when there is no such file.</summary>
+        internal XElement Xml(string kind, int id)
+        {
+            var file = global::System.IO.Path.Combine(ResourceDirectory, kind, GetResourceEntryName(id) + ".xml");
+            lock (gate)
+            {
+                if (!xmlFiles.TryGetValue(file, out var root))
+                    xmlFiles[file] = root = File.Exists(file) ? XDocument.Load(file).Root : null;
+                return root;
+            }
+        }
 
         /// <summary>Id of "[package:][type/]name" (type else defType); android:id/... gives the platform's ids; 0 when unknown.</summary>
         public int GetIdentifier(string name, string defType, string defPackage)
@@ -162,7 +170,6 @@ namespace Android.Content.Res
         }
 
         public string GetResourceEntryName(int resid) => Name(resid).name;
-        public string GetResourceTypeName(int resid) => Name(resid).type;
 
         public class NotFoundException : Java.Lang.Exception
         {

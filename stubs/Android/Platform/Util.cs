@@ -23,9 +23,6 @@ namespace Android.Util
     {
         public float Density { get; set; } = 2.625f;
         public float ScaledDensity { get; set; } = 2.625f;
-        public int DensityDpi { get; set; } = 420;
-        public int WidthPixels { get; set; } = 1080;
-        public int HeightPixels { get; set; } = 1920;
     }
 
     /// <summary>The attributes of a layout element.</summary>

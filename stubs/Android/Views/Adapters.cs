@@ -122,7 +122,7 @@ namespace Android.Widget
             for (int i = 0; adapter != null && i < adapter.Count; i++) AddView(adapter.GetView(i, null, this));
         }
         protected internal override bool StacksVertically => true;
-        public override string DescribeState() => (ChildCount + " items " + (Enabled ? "" : "(disabled)")).Trim();
+        public override string DescribeState() => WithEnabled(ChildCount + " items");
 
         public class ItemClickEventArgs : EventArgs
         {

@@ -40,7 +40,7 @@ namespace Android.Views.Animations
         public static Animation LoadAnimation(Context context, int id)
         {
             var name = context.Resources.GetResourceEntryName(id);
-            var root = XDocument.Load(Path.Combine(Android.Content.Res.Resources.ResourceDirectory, "anim", name + ".xml")).Root;
+            var root = context.Resources.Xml("anim", id) ?? throw new FileNotFoundException("anim/" + name + ".xml not found in " + Android.Content.Res.Resources.ResourceDirectory);
             long Ms(XElement e, string a) => long.TryParse(LayoutInflater.Attr(e, a), out var v) ? v : 0;
             return new Animation(name, root.DescendantsAndSelf().Select(e => Ms(e, "duration") + Ms(e, "startOffset")).Max());
         }

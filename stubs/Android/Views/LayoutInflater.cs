@@ -21,10 +21,8 @@ namespace Android.Views
         public View Inflate(int resource, ViewGroup root) => Inflate(resource, root, root != null);
         public View Inflate(int resource, ViewGroup root, bool attachToRoot)
         {
-            var name = Context.Resources.GetResourceEntryName(resource);
-            var file = Path.Combine(Resources.ResourceDirectory, "layout", name + ".xml");
-            if (!File.Exists(file)) throw new InflateException("Binary XML file: layout/" + name + ".xml not found in " + Resources.ResourceDirectory);
-            var view = CreateView(XDocument.Load(file).Root);
+            var view = CreateView(Context.Resources.Xml("layout", resource)
+                ?? throw new InflateException("Binary XML file: layout/" + Context.Resources.GetResourceEntryName(resource) + ".xml not found in " + Resources.ResourceDirectory));
             if (attachToRoot && root != null) { root.AddView(view); return root; }
             return view;
         }
@@ -33,10 +31,7 @@ namespace Android.Views
         {
             if (e.Name.LocalName == "include")
             {
-                var holder = new FrameLayout(Context);
-                Inflate(Context.Resources.GetIdentifier(Attr(e, "layout").Split('/').Last(), "layout", null), holder, true);
-                var inc = holder.GetChildAt(0);
-                holder.RemoveView(inc);
+                var inc = Inflate(Context.Resources.GetIdentifier(Attr(e, "layout"), "layout", null), null, false);
                 Apply(inc, e);
                 return inc;
             }
@@ -73,8 +68,8 @@ namespace Android.Views
             if (view is LinearLayout ll && (a = Attr(e, "orientation")) != null) ll.Orientation = (Orientation)Enum.Parse(typeof(Orientation), a, true);
             if (view is Google.Android.Material.Navigation.NavigationView nav)
             {
-                if ((a = Attr(e, "menu")) != null) nav.InflateMenu(res.GetIdentifier(a.Split('/').Last(), "menu", null));
-                if ((a = Attr(e, "headerLayout")) != null) nav.AddHeaderView(Inflate(res.GetIdentifier(a.Split('/').Last(), "layout", null), null));
+                if ((a = Attr(e, "menu")) != null) nav.InflateMenu(res.GetIdentifier(a, "menu", null));
+                if ((a = Attr(e, "headerLayout")) != null) nav.AddHeaderView(Inflate(res.GetIdentifier(a, "layout", null), null));
             }
         }
 

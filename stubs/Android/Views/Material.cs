@@ -25,7 +25,7 @@ namespace AndroidX.DrawerLayout.Widget
         public void OpenDrawer(int gravity) { open = true; }
         public void CloseDrawer(int gravity) { open = false; }
         public void CloseDrawers() { open = false; }
-        public override string DescribeState() => ("drawer " + (open ? "open" : "closed") + " " + (Enabled ? "" : "(disabled)")).Trim();
+        public override string DescribeState() => WithEnabled("drawer " + (open ? "open" : "closed"));
     }
 }
 

@@ -88,7 +88,9 @@ namespace Android.Views
         }
 
         /// <summary>One line of the view's state for the Device's screen print.</summary>
-        public virtual string DescribeState() => Enabled ? "" : "(disabled)";
+        public virtual string DescribeState() => WithEnabled("");
+        /// <summary>state, followed by "(disabled)" when the view is disabled.</summary>
+        protected string WithEnabled(string state) => (state + " " + (Enabled ? "" : "(disabled)")).Trim();
 
         public virtual View FindViewById(int id) => id != NoId && Id == id ? this : null;
         public T FindViewById<T>(int id) where T : View => (T)FindViewById(id);
@@ -107,14 +109,16 @@ namespace Android.Views
 
         // threading: all through the stand-in phone's UI thread
         public bool Post(Action action) { StandIn.Phone.Post(action); return true; }
-        HashSet<Action> delayed;
+        // each post has its own token, so a post made again after RemoveCallbacks waits its own delay
+        List<(Action action, object token)> delayed;
         public bool PostDelayed(Action action, long delayMillis)
         {
-            lock (this) (delayed ??= new HashSet<Action>()).Add(action);
-            StandIn.Phone.PostDelayed(() => { bool run; lock (this) run = delayed.Remove(action); if (run) action(); }, delayMillis);
+            var post = (action, new object());
+            lock (this) (delayed ??= new List<(Action, object)>()).Add(post);
+            StandIn.Phone.PostDelayed(() => { bool run; lock (this) run = delayed.Remove(post); if (run) action(); }, delayMillis);
             return true;
         }
-        public bool RemoveCallbacks(Action action) { lock (this) return delayed != null && delayed.Remove(action); }
+        public bool RemoveCallbacks(Action action) { lock (this) return delayed != null && delayed.RemoveAll(d => d.action == action) > 0; }
 
         // drawing: nothing is drawn, the calls only run
         protected virtual void OnDraw(Canvas canvas) { }

@@ -17,11 +17,10 @@ namespace Android.Views
 
     public class MotionEvent : Java.Lang.Object
     {
-        public MotionEvent(MotionEventActions action, float x, float y) { Action = action; x0 = x; y0 = y; }
-        readonly float x0, y0;
+        public MotionEvent(MotionEventActions action, float x, float y) { Action = action; x0 = x; }
+        readonly float x0;
         public MotionEventActions Action { get; }
         public float GetX() => x0;
-        public float GetY() => y0;
     }
 
     public class KeyEvent : Java.Lang.Object
@@ -63,8 +62,8 @@ namespace Android.Views
         public void Inflate(Context context, int menuRes)
         {
             var res = context.Resources;
-            var file = Path.Combine(Android.Content.Res.Resources.ResourceDirectory, "menu", res.GetResourceEntryName(menuRes) + ".xml");
-            foreach (var e in XDocument.Load(file).Root.Descendants().Where(d => d.Name.LocalName == "item"))
+            var root = res.Xml("menu", menuRes) ?? throw new FileNotFoundException("menu/" + res.GetResourceEntryName(menuRes) + ".xml not found in " + Android.Content.Res.Resources.ResourceDirectory);
+            foreach (var e in root.Descendants().Where(d => d.Name.LocalName == "item"))
             {
                 var group = LayoutInflater.Attr(e.Parent, "id") is string g ? LayoutInflater.ResolveId(res, g) : 0;
                 Add(group, LayoutInflater.ResolveId(res, LayoutInflater.Attr(e, "id")), 0, LayoutInflater.ResolveText(res, LayoutInflater.Attr(e, "title")));

@@ -81,7 +81,7 @@ namespace Android.Widget
         public EditText(Context context) : base(context) { Focusable = FocusableInTouchMode = true; }
         public EditText(Context context, IAttributeSet attrs) : base(context, attrs) { Focusable = FocusableInTouchMode = true; }
         public override string DescribeState() => (InputType & InputTypes.TextVariationPassword) != 0 && (InputType & InputTypes.ClassText) != 0 && Text.Length > 0
-            ? ("\"" + new string('•', Text.Length) + "\" " + (Enabled ? "" : "(disabled)")).Trim() : base.DescribeState();
+            ? WithEnabled("\"" + new string('•', Text.Length) + "\"") : base.DescribeState();
     }
 
     public class Button : TextView
@@ -270,7 +270,7 @@ namespace Android.Widget
         public void ShowPrevious() { DisplayedChild = displayed - 1; }
         public void SetInAnimation(Context context, int resourceId) { InAnimation = AnimationUtils.LoadAnimation(context, resourceId); }
         public void SetOutAnimation(Context context, int resourceId) { OutAnimation = AnimationUtils.LoadAnimation(context, resourceId); }
-        public override string DescribeState() => ("showing " + (displayed + 1) + " of " + ChildCount + " " + (Enabled ? "" : "(disabled)")).Trim();
+        public override string DescribeState() => WithEnabled("showing " + (displayed + 1) + " of " + ChildCount);
     }
 
     /// <summary>A search field made of the platform's inner views (search_plate, search_src_text, search_close_btn, search_button).</summary>
@@ -315,7 +315,7 @@ namespace Android.Widget
         }
         public void SetQueryHint(string hint) { query.Hint = hint; }
         public void OnActionViewCollapsed() { query.Text = ""; Iconified = true; }
-        public override string DescribeState() => ("query \"" + Query + "\" " + (Enabled ? "" : "(disabled)")).Trim();
+        public override string DescribeState() => WithEnabled("query \"" + Query + "\"");
 
         public class QueryTextSubmitEventArgs : EventArgs
         {
