@@ -25,9 +25,9 @@ namespace LabServer
             r[A + "AddToFavorites"] = c => Set(c, "IsFavorite", true);
             r[A + "RemoveFromFavorites"] = c => Set(c, "IsFavorite", false);
             r[A + "MoveToArchive"] = c => Set(c, "Archived", true);
-            r[A + "SetReadStateById"] = c => Set(c, "Viewed", c.Get<bool>("IsRead"));
-            r[A + "SetArchivedStateById"] = c => Set(c, "Archived", c.Get<bool>("IsArchived"));
-            r[A + "SetFavoriteStateById"] = c => Set(c, "IsFavorite", c.Get<bool>("IsFavorite"));
+            r[A + "SetReadStateById"] = c => Set(c, "Viewed", c.Get<bool>("IsRead"), c.Get<int[]>("ResultId"));
+            r[A + "SetArchivedStateById"] = c => Set(c, "Archived", c.Get<bool>("IsArchived"), c.Get<int[]>("ResultId"));
+            r[A + "SetFavoriteStateById"] = c => Set(c, "IsFavorite", c.Get<bool>("IsFavorite"), c.Get<int[]>("ResultId"));
             r["api/v2/Laboratory/SendInquiry"] = Inquiry;
             r["service/v1/Result/GetById"] = c =>
             {
@@ -181,9 +181,12 @@ namespace LabServer
                 })));
         }
 
-        static JToken Set(Call c, string field, bool value)
+        static JToken Set(Call c, string field, bool value) => Set(c, field, value, c.Get<int>("ResultId"));
+
+        /// <summary>Sets field on each listed result of the user; changes nothing when one of them is not the user's.</summary>
+        static JToken Set(Call c, string field, bool value, params int[] ids)
         {
-            c.Data.Result(c.User, c.Get<int>("ResultId"))[field] = value;
+            foreach (var r in ids.Select(id => c.Data.Result(c.User, id)).ToList()) r[field] = value;
             return new JObject();
         }
 

@@ -180,6 +180,14 @@ namespace labGate.Tests
             Assert.False((bool)Result(1)["IsFavorite"]);
             await core.Result.MoveResultToArchiveAsync(1);
             Assert.Equal(current - 1, (await core.Result.GetResultCounterAsync(ResultCounterMask.AllCount, area: ResultListArea.Labhub)).CounterAllResults);
+            int[] ids = { 2, 5 };
+            var rest = (RestResult)core.Result;
+            await rest.SetReadStateByIdAsync(ids, false);
+            await rest.SetFavoriteStateByIdAsync(ids, true);
+            await rest.SetArchivedStateByIdAsync(ids, true);
+            Assert.All(ids, id => Assert.True(!(bool)Result(id)["Viewed"] && (bool)Result(id)["IsFavorite"] && (bool)Result(id)["Archived"]));
+            Assert.Equal(HttpStatusCode.NotFound, ((HttpWebResponse)Fails(() => rest.SetReadStateById(new[] { 4, 13 }, true)).Response).StatusCode);
+            Assert.False((bool)Result(4)["Viewed"]);
         }
 
         [Fact]

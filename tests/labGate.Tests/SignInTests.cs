@@ -163,7 +163,7 @@ namespace labGate.Tests
         [Fact]
         public void LogoutByDrawerBackgroundAndScreenTimerEndsTheSession()
         {
-            foreach (var steps in new[] { new[] { "menu menu_logout" }, new[] { "home", "wait 31", "resume" }, new[] { "screen off", "wait 11", "screen on" } })
+            foreach (var steps in new[] { new[] { "menu menu_logout" }, new[] { "home", "wait 31", "resume" }, new[] { "screen off", "wait 3", "screen on", "screen off", "wait 12", "screen on" } })
             {
                 var driver = fixture.LogIn();
                 Assert.Single(fixture.Server.Data.Sessions);

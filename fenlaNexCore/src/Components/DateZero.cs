@@ -21,8 +21,6 @@ namespace fenlaNex.Core.Components
 
         public bool IsZero => Date == DateTime.MinValue;
 
-        public int Year => Date.Year;
-
         public string ToShortDateString() => IsZero ? "" : Date.ToShortDateString();
 
         public string ToString(string format, IFormatProvider formatProvider) => IsZero ? "" : Date.ToString(format, formatProvider);

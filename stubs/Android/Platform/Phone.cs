@@ -295,11 +295,11 @@ namespace StandIn
             CurrentActivity?.MoveTo(Activity.State.Stopped);
         });
 
-        /// <summary>The screen turns on: ACTION_SCREEN_ON is broadcast and the top activity comes back.</summary>
+        /// <summary>The screen turns on: ACTION_SCREEN_ON is delivered first, then (once unlocked) the top activity comes back.</summary>
         public static void ScreenOn() => Run(() =>
         {
             SendBroadcast(new Intent(Intent.ActionScreenOn));
-            if (!InBackground) CurrentActivity?.MoveTo(Activity.State.Resumed);
+            Post(() => { if (!InBackground) CurrentActivity?.MoveTo(Activity.State.Resumed); });
         });
 
         // ---- devices ---------------------------------------------------------------------

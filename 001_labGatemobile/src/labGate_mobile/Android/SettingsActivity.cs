@@ -86,8 +86,6 @@ namespace labGate_mobile.Android
 			Switch tb_highPatho_result = FindViewById<Switch>(Resource.Id.tb_highPatho_result);
 			Switch tb_news = FindViewById<Switch>(Resource.Id.tb_news);
 
-			// The unused GetPushSettingsAsync call that stood here, outside the try, let a 401 after
-			// the session ended crash the app instead of leading back to the login screen.
 
 			PushProperties pushProperties = new PushProperties()
 			{
@@ -103,6 +101,8 @@ namespace labGate_mobile.Android
 
 			try
 			{
+				GetPushSettingsResponse pushSettingReponse = await App.WebCore.PushSetting.GetPushSettingsAsync();
+
 				await App.WebCore.PushSetting.SetPushSettingsAsync(pushProperties);
 
 			}

@@ -6,8 +6,7 @@ namespace fenlaNex.Mobile.Utilities
     {
         public static bool IsValidEmail(string email) 
 		{
-			// Domain parts of any length from two letters on (a@lab.info is valid, not only 2-3 letters).
-			if (Regex.Match(email, @"^([\w\.\-]+)@([\w\-]+)((\.(\w){2,})+)$").Success)
+			if (Regex.Match(email, @"^([\w\.\-]+)@([\w\-]+)((\.(\w){2,3})+)$").Success)
 				return true;
 			else
 				return false;

@@ -34,7 +34,7 @@ namespace labGate_mobile.Android.Resources.Logging{
 
 		public ILogger GetLogger(Type type){
 			// The key is the tag plus the type's full name, so asking twice for the same type
-			// returns the same logger instance. LoggingFactory asks at every call, from any thread, hence the lock.
+			// returns the same logger instance. Loggers resolve their target on first use after Init, from any thread, hence the lock.
 			lock(loggers){
 				if(!loggers.ContainsKey(this.Tag + "." + type)){
 					AndroidLogger newLogger = new AndroidLogger(this.Tag, type);
