@@ -27,7 +27,7 @@ namespace fenlaNex.Mobile
                 int idx = alternateText.IndexOf('\n');
                 while (idx >= 1)
                 {
-                    alternateText = alternateText.Substring(0, idx - 1);
+                    alternateText = alternateText.Substring(0, idx);
                     idx = alternateText.IndexOf('\r');
                 }
 
