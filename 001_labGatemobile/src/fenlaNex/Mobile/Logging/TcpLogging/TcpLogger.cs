@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Net.Sockets;
 using System.Text;
 using Telvenor.Core.Logging;
@@ -65,8 +66,15 @@ namespace fenlaNex.Mobile.Logging.TcpLogging
                 sb.Append("\0");
 
                 NetworkStream stream = this.TcpClient.GetStream();
-                stream.Write(Encoding.UTF8.GetBytes(sb.ToString()), 0, Encoding.UTF8.GetBytes(sb.ToString()).Length);
-                stream.Flush();
+                try
+                {
+                    stream.Write(Encoding.UTF8.GetBytes(sb.ToString()), 0, Encoding.UTF8.GetBytes(sb.ToString()).Length);
+                    stream.Flush();
+                }
+                catch (IOException)
+                {
+                    // The connection was lost; the message is dropped.
+                }
             }
         }
     }
