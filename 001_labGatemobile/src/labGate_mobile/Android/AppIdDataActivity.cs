@@ -59,7 +59,7 @@ namespace labGate_mobile.Android
 			// Read back as the concrete type it was written from: the abstract model type cannot be created.
 			PersoenlicheVersichertendaten personalData =
 			(PersoenlicheVersichertendaten)Newtonsoft.Json.JsonConvert.DeserializeObject(personalDataString, Type.GetType(Intent.GetStringExtra(EXTRA_PERSONAL_DATA + "_type")));
-			Logger.Debug(personalData.Versicherter.Person.Vorname + " " + personalData.Versicherter.Person.Nachname);
+			Logger.Debug(personalData?.Versicherter.Person.Vorname + " " + personalData?.Versicherter.Person.Nachname);
 			if (personalData == null)
 			{
 				Logger.Debug("Personal data is null");
@@ -120,8 +120,8 @@ namespace labGate_mobile.Android
 
 			// Both views are built once. The tab handlers add and remove these same instances
 			// instead of rebuilding them.
-			View personalDataView = LoadPersonalData(personalData);
-			View insuranceDataView = LoadInsuranceData(insuranceData);
+			View personalDataView = personalData != null ? LoadPersonalData(personalData) : null;
+			View insuranceDataView = insuranceData != null ? LoadInsuranceData(insuranceData) : null;
 			tab1.TabSelected += (sender, e) =>
 			{
 				if (insuranceData != null)
@@ -137,7 +137,7 @@ namespace labGate_mobile.Android
 
 			tab2.TabSelected += (sender, e) =>
 			{
-				if (LoadPersonalData(personalData) != null)
+				if (personalData != null)
 				{
 					contentView.RemoveView(personalDataView);
 				}
@@ -157,6 +157,15 @@ namespace labGate_mobile.Android
 
 		}
 		protected override void OnPause()
+		{
+			base.OnPause();
+			if (cardReader != null)
+			{
+				cardReader.Close();
+			}
+		}
+
+		protected override void OnResume()
 		{
 			base.OnResume();
 			if (cardReader != null && manager.HasPermission(cardReader.Device))
@@ -273,7 +282,7 @@ namespace labGate_mobile.Android
 				AddDataItemEntry(dataItems, "Name", provider.Name);
 			}
 			AllgemeineVersicherungsdaten.VersicherterInfo.VersicherungsschutzInfo.KostentraegerInfo.AbrechnenderKostentraegerInfo settlementProvider =
-					insuranceData.Versicherter.Versicherungsschutz.Kostentraeger.AbrechnenderKostentraeger;
+					insuranceData.Versicherter.Versicherungsschutz.Kostentraeger?.AbrechnenderKostentraeger;
 			if (settlementProvider != null)
 			{
 				dataItems.Add(new DataItem.Section("Settlement provider"));
