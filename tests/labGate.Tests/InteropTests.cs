@@ -40,6 +40,7 @@ namespace labGate.Tests
             Assert.Contains("Name | Musterkasse", screen);
             Assert.Contains("Medical treatment | True", screen);
             Assert.False(driver.Shows("personalListView"));
+            lock (Phone.LogLines) Assert.DoesNotContain(Phone.LogLines, l => l.Contains("19640812") || l.Contains("Musterweg") || l.Contains("Musterkasse"));
 
             Assert.Contains("toast: Please insert a card", driver.Do("card remove"));
             Assert.Equal(KeyScreen, driver.Activity.GetType().FullName);

@@ -55,7 +55,6 @@ namespace labGate_mobile.Android
 
 
 			string personalDataString = Intent.GetStringExtra(EXTRA_PERSONAL_DATA);
-			Logger.Debug(personalDataString);
 			// Read back as the concrete type it was written from: the abstract model type cannot be created.
 			PersoenlicheVersichertendaten personalData =
 			(PersoenlicheVersichertendaten)Newtonsoft.Json.JsonConvert.DeserializeObject(personalDataString, Type.GetType(Intent.GetStringExtra(EXTRA_PERSONAL_DATA + "_type")));
@@ -68,7 +67,6 @@ namespace labGate_mobile.Android
 			}
 
 			string insuranceDataString = Intent.GetStringExtra(EXTRA_INSURANCE_DATA);
-			Logger.Debug(insuranceDataString);
 			AllgemeineVersicherungsdaten insuranceData =
 								(AllgemeineVersicherungsdaten)Newtonsoft.Json.JsonConvert.DeserializeObject(insuranceDataString, Type.GetType(Intent.GetStringExtra(EXTRA_INSURANCE_DATA + "_type")));
 			if (insuranceData == null)

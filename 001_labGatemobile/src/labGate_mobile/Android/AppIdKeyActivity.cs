@@ -310,7 +310,7 @@ namespace labGate_mobile.Android
 			// The values 2 and 8 are passed to ParseAsXmlString as given. A null result means the
 			// bytes could not be parsed.
 			string personalDataXML = eGKHelper.ParseAsXmlString(personalData, 2);
-			Logger.Debug("PersonalData XML String " + personalDataXML);
+			Logger.Debug("PersonalData XML String parsed: " + (personalDataXML != null));
 			if (personalDataXML == null)
 			{
 				RunOnUiThread(() =>
@@ -356,7 +356,7 @@ namespace labGate_mobile.Android
 				return;
 			}
 			string insuranceDataXML = eGKHelper.ParseAsXmlString(insuranceData, 8);
-			Logger.Debug(insuranceDataXML);
+			Logger.Debug("InsuranceData XML String parsed: " + (insuranceDataXML != null));
 			if (insuranceDataXML == null)
 			{
 				RunOnUiThread(() =>
@@ -378,10 +378,10 @@ namespace labGate_mobile.Android
 			// Both records travel to the next activity as JSON strings in intent extras, with
 			// the names of their concrete types to deserialize them with.
 			string insuranceJson = Newtonsoft.Json.JsonConvert.SerializeObject(insuranceDataObject);
-			Logger.Debug("InsuranceData Json from XML " + insuranceJson);
+			Logger.Debug("InsuranceData Json from XML created");
 			if (insuranceDataObject != null)
 			{
-				Logger.Debug("String " + insuranceDataObject.ToString());
+				Logger.Debug("InsuranceData object created");
 			}
 			else
 			{
@@ -396,10 +396,10 @@ namespace labGate_mobile.Android
 			}
 
 			string personalJson = Newtonsoft.Json.JsonConvert.SerializeObject(personalDataObject);
-			Logger.Debug("PersonalData Json from XML " + personalJson);
+			Logger.Debug("PersonalData Json from XML created");
 			if (personalDataObject != null)
 			{
-				Logger.Debug("String " + personalDataObject.ToString());
+				Logger.Debug("PersonalData object created");
 			}
 			else
 			{
