@@ -95,6 +95,7 @@ namespace Android.App
             {
                 state = State.Destroyed;
                 IsFinishing = true;
+                fragmentManager?.Destroy();
                 OnDestroy();
                 Phone.DropReceivers(this);
             }
@@ -190,24 +191,17 @@ namespace Android.App
 
     public class ActivityManager : Java.Lang.Object
     {
-        internal ActivityManager() { }
+        /// <summary>The app's process is in the foreground while one of its activities is shown, in the background after Home.</summary>
+        public static void GetMyMemoryState(RunningAppProcessInfo outState) =>
+            outState.Importance = Phone.CurrentActivity == null || Phone.InBackground ? Importance.Background : Importance.Foreground;
 
-        /// <summary>The task on top: the app's while it is in the foreground, the launcher's after Home.</summary>
-        public IList<RunningTaskInfo> GetRunningTasks(int maxNum)
+        public class RunningAppProcessInfo : Java.Lang.Object
         {
-            var top = Phone.CurrentActivity;
-            var info = top == null || Phone.InBackground
-                ? new RunningTaskInfo(new ComponentName("com.android.launcher3", "com.android.launcher3.Launcher"))
-                : new RunningTaskInfo(new ComponentName(Application.Context.PackageName, top.GetType().FullName));
-            return new List<RunningTaskInfo> { info }.Take(maxNum).ToList();
-        }
-
-        public class RunningTaskInfo : Java.Lang.Object
-        {
-            internal RunningTaskInfo(ComponentName top) { TopActivity = top; }
-            public ComponentName TopActivity { get; }
+            public Importance Importance { get; set; }
         }
     }
+
+    public enum Importance { Foreground = 100, Background = 400 }
 
     [Flags]
     public enum PendingIntentFlags { OneShot = 0x40000000, NoCreate = 0x20000000, CancelCurrent = 0x10000000, UpdateCurrent = 0x08000000, Immutable = 0x04000000 }

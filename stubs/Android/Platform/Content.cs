@@ -21,7 +21,6 @@ namespace Android.Content
 {
     public class Context : Java.Lang.Object
     {
-        public const string ActivityService = "activity";
         public const string FingerprintService = "fingerprint";
         public const string InputMethodService = "input_method";
         public const string LayoutInflaterService = "layout_inflater";
@@ -56,7 +55,6 @@ namespace Android.Content
                 if (services.TryGetValue(name, out var service)) return service;
                 service = name switch
                 {
-                    ActivityService => new ActivityManager(),
                     FingerprintService => new FingerprintManager(),
                     InputMethodService => new InputMethodManager(),
                     UsbService => new UsbManager(),

@@ -4,8 +4,7 @@ using Android.App;
 namespace labGate_mobile.Android
 {
     /// <summary>
-    /// Checks whether the top task belongs to another package. GetRunningTasks reports only the
-    /// caller's own tasks on newer Android releases.
+    /// Checks whether the application's own process is no longer in the foreground.
     /// </summary>
     public class ApplicationSentToBackground
     {
@@ -13,14 +12,11 @@ namespace labGate_mobile.Android
 
         public static bool IsApplicationSentToBackground(global::Android.Content.Context context)
         {
-            var activityManager = (global::Android.App.ActivityManager)context.GetSystemService(global::Android.Content.Context.ActivityService);
-            var tasks =  activityManager.GetRunningTasks(1);
+            var processInfo = new global::Android.App.ActivityManager.RunningAppProcessInfo();
+            global::Android.App.ActivityManager.GetMyMemoryState(processInfo);
 
-            if (tasks.Count != 0)
-            {
-                if (tasks[0].TopActivity.PackageName != context.PackageName)
-                    return true;
-            }
+            if (processInfo.Importance != global::Android.App.Importance.Foreground)
+                return true;
 
             return false;
         }
