@@ -147,7 +147,7 @@ namespace labGate_mobile.Android
                         // the previous highlight can be found when another row is tapped.
                         prefs = Application.Context.GetSharedPreferences(Settings.CurrentSettings.AppName, FileCreationMode.Private);
                         prefEdit = prefs.Edit();
-                        if (elvList == null && child1 == 0 && prefs.GetInt("child1", 0) != elvList.IndexOfChild(view))
+                        if (elvList != null && prefs.GetInt("child1", 0) != elvList.IndexOfChild(view))
                         {
                             if (elvList.GetChildAt(prefs.GetInt("child1", 0)) != null)
                             {
@@ -195,6 +195,7 @@ namespace labGate_mobile.Android
         /// the initial load; 1 means a request is running.
         /// </summary>
         volatile int fetchingInProgress = 0;
+        int fetchGeneration = 0;
         protected async void FetchNextRows()
         {
             Logger.Debug("Do other things");
@@ -213,9 +214,17 @@ namespace labGate_mobile.Android
             if (hasAdditionalData)
             {
 				progress.Animate();
+                int generation = fetchGeneration;
                 try
                 {
                     GetRequestDirectoryResponse respose = await App.WebCore.Laboratory.GetRequestDirectoryAsync(laboratory.Id, startIndex, resultCount, searchTerm);
+                    if (generation != fetchGeneration)
+                    {
+                        // The list was cleared while this page was loading; load the first page again.
+                        fetchingInProgress = 0;
+                        FetchNextRows();
+                        return;
+                    }
 
                     int albumCount = respose.Requests.Count();
                     // Example: with resultCount 20, responses of 20 then 7 entries move startIndex
@@ -295,6 +304,7 @@ namespace labGate_mobile.Android
         protected async void ClearList()
         {
             startIndex = 0;
+            fetchGeneration++;
             hasAdditionalData = true;
             elvList.RemoveAllViews();
             Logger.Debug("Do things 2");
@@ -386,6 +396,7 @@ namespace labGate_mobile.Android
             {
                 elvProgress.Visibility = ViewStates.Visible;
                 elvProgress.Animate();
+                elvList.RemoveView(progress);
                 elvList.AddView(progress);
                 // Assigning the query clears the list and starts the filtered fetch through the
                 // searchTerm setter.
