@@ -34,6 +34,7 @@ namespace Android.App
         public virtual void OnResume() { }
         public virtual void OnPause() { }
         public virtual void OnStop() { }
+        public virtual void OnDestroy() { }
     }
 
     public class DialogFragment : Fragment
@@ -72,24 +73,25 @@ namespace Android.App
             var ops = backStack[backStack.Count - 1];
             backStack.RemoveAt(backStack.Count - 1);
             foreach (var (op, f) in Enumerable.Reverse(ops))
-                Apply(op == 'a' ? 'r' : op == 'r' ? 'a' : op == 'h' ? 's' : 'h', f);
+                Apply(op == 'a' ? 'r' : op == 'r' ? 'a' : op == 'h' ? 's' : 'h', f, true);
             BackStackChanged?.Invoke(this, EventArgs.Empty);
         });
 
         internal void Resume() { foreach (var f in added.ToList()) if (!f.resumed) { f.resumed = true; f.OnResume(); } }
         internal void Pause() { foreach (var f in added.ToList()) if (f.resumed) { f.resumed = false; f.OnPause(); } }
         internal void Stop() { foreach (var f in added.ToList()) f.OnStop(); }
+        internal void Destroy() { foreach (var f in added.ToList()) f.OnDestroy(); }
 
         bool activityResumed => activity.state == Activity.State.Resumed;
 
         internal void Run(List<(char op, Fragment f)> ops, bool addToBackStack)
         {
-            foreach (var (op, f) in ops) Apply(op, f);
+            foreach (var (op, f) in ops) Apply(op, f, !addToBackStack);
             if (addToBackStack) { backStack.Add(ops); BackStackChanged?.Invoke(this, EventArgs.Empty); }
         }
 
-        /// <summary>a(dd), r(emove), s(how), h(ide) one fragment.</summary>
-        void Apply(char op, Fragment f)
+        /// <summary>a(dd), r(emove), s(how), h(ide) one fragment; a removed fragment that no back stack keeps is destroyed.</summary>
+        void Apply(char op, Fragment f, bool destroy)
         {
             switch (op)
             {
@@ -111,6 +113,7 @@ namespace Android.App
                     if (f.View != null) f.container?.RemoveView(f.View);
                     if (f is DialogFragment) Phone.HideDialog(f);
                     f.View = null;
+                    if (destroy) f.OnDestroy();
                     break;
                 case 's':
                 case 'h':

@@ -29,6 +29,7 @@ namespace labGate_mobile.Android
 		private Activity activity;
 		private ISharedPreferences prefs;
 		private ISharedPreferencesEditor prefEdit;
+		private EventHandler backStackChangedHandler;
 
 		/// <summary>
 		/// Runs the whole load. Everything after the first await writes to view fields that are
@@ -60,14 +61,15 @@ namespace labGate_mobile.Android
 			// Another fragment can change the activity title while this one sits on the back
 			// stack. When the back stack changes and this fragment is tagged
 			// "BidDocumentContentFragment", the title is set back to this entry's name. The
-			// handler is attached on every OnCreate and is never detached here.
-			activity.FragmentManager.BackStackChanged += (sender, e) =>
+			// handler is attached in OnCreate and detached in OnDestroy.
+			backStackChangedHandler = (sender, e) =>
 			{
 				if (this.Tag == "BidDocumentContentFragment")
 				{
 					activity.Title = name;
 				}
 			};
+			activity.FragmentManager.BackStackChanged += backStackChangedHandler;
 
 
 			inflater = LayoutInflater.From(activity);
@@ -320,6 +322,16 @@ namespace labGate_mobile.Android
 
 			elvProgress = rootView.FindViewById<ProgressBar>(Resource.Id.elvProgress);
 			return rootView;
+		}
+
+		public override void OnDestroy()
+		{
+			if (activity != null && backStackChangedHandler != null)
+			{
+				activity.FragmentManager.BackStackChanged -= backStackChangedHandler;
+				backStackChangedHandler = null;
+			}
+			base.OnDestroy();
 		}
 
         /// <summary>
