@@ -88,8 +88,10 @@ namespace labGate_mobile.Android
 					childView.Visibility = ViewStates.Invisible;
     			};
 		    }
-		    catch (System.Net.WebException)
+		    catch (System.Net.WebException e)
 		    {
+                labProgress.Visibility = ViewStates.Gone;
+                HandleWebException(e, this, Resources.GetString(Resource.String.lab_contact_failed));
 		    }
         }
     }
