@@ -104,7 +104,7 @@ namespace labGate_mobile.Android
 
         /// <summary>
         /// Loads the cumulative data and binds it to the list. The progress bar is hidden only
-        /// after a successful load, so after a WebException it stays visible.
+        /// after the load has finished, and a WebException is reported to the user.
         /// </summary>
         public async void RefreshData(int resultId)
         {
@@ -122,8 +122,10 @@ namespace labGate_mobile.Android
                     sectionList.Adapter = adapter;
                     progressBar.Visibility = ViewStates.Gone;
                 }
-                catch (WebException)
+                catch (WebException ex)
                 {
+                    progressBar.Visibility = ViewStates.Gone;
+                    BaseActivity.HandleWebException(ex, activity, activity.Resources.GetString(Resource.String.load_fail));
                 }
             }
             else
