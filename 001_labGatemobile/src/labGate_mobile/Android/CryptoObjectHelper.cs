@@ -73,9 +73,9 @@ namespace labGate_mobile.Android
                 _keystore.DeleteEntry(KEY_NAME);
                 if (retry)
                 {
-                    // The new cipher built here is discarded; the method still returns the cipher
-                    // whose Init failed.
-                    CreateCipher(false);
+                    // The cipher built with the new key is returned in place of the one whose Init
+                    // failed.
+                    return CreateCipher(false);
                 }
                 else
                 {
