@@ -261,6 +261,12 @@ namespace labGate_mobile.Android
                     scrollUse = false;
                 };
 
+                // Mirrors the data's vertical offset onto the row header so the rows stay aligned.
+                ScrollData.ScrollChange += (sender, e) =>
+                {
+                    ScrollRowHead.ScrollTo(0, ScrollData.ScrollY);
+                };
+
                 FixRowColView = new FrameLayout(context);
                 FixRowColView.SetBackgroundColor(new Color((int)Resources.GetColor(Resource.Color.CumResult_tableHead_background)));
                 // FrameLayout stacks children in the order they are added, with later children
@@ -321,9 +327,9 @@ namespace labGate_mobile.Android
                     }
                     HorizontalScrollData.AddView(ScrollDataContent);
                     HorizontalScrollColHead.AddView(ScrollColHeadContent);
-                    // This pass uses an empty frame. OnLayout calls LayoutSubviews again with the
-                    // real bounds.
-                    LayoutSubviews(new Rect());
+                    // This pass uses the current bounds. OnLayout calls LayoutSubviews again when
+                    // the bounds change.
+                    LayoutSubviews(new Rect(Left, Top, Right, Bottom));
                 }
                 else
                 {
