@@ -87,9 +87,8 @@ namespace labGate_mobile.Android
 
     private void MarkAsFontIcon(View view, string iconText, string fontname)
     {
-      // Exact type match: only a plain ViewGroup is walked; subclasses such as LinearLayout or
-      // FrameLayout match neither branch and are left untouched.
-      if(view.GetType() == typeof(ViewGroup))
+      // Any ViewGroup, including subclasses such as LinearLayout or FrameLayout, is walked.
+      if(view is ViewGroup)
       {
         ViewGroup vg = (ViewGroup)view;
 
@@ -105,8 +104,8 @@ namespace labGate_mobile.Android
         Typeface tf = GetFont(fontname);
         Logger.Debug("MarkAsFontIcon (TextView) " + view.ToString() + " " + iconText + " " + fontname + " " + (tf == null ? "null" : tf.ToString()));
         global::Android.Widget.TextView tv = (global::Android.Widget.TextView)view;
-        // Every backslash becomes "&#"; the result is assigned as plain text, not parsed as HTML.
-        tv.Text = iconText.Replace("\\", "&#");
+        // Every backslash becomes "&#"; the result is parsed as HTML so the reference becomes the glyph.
+        tv.TextFormatted = global::Android.Text.Html.FromHtml(iconText.Replace("\\", "&#"));
         // A null tf sets the view's typeface to null, and nested children would receive the same
         // font.
         MarkAsIconContainer(tv, tf);
@@ -115,7 +114,7 @@ namespace labGate_mobile.Android
 
     public override void MarkAsIconContainer(View view, Typeface font = null)
     {
-      if(view.GetType() == typeof(ViewGroup))
+      if(view is ViewGroup)
       {
         ViewGroup vg = (ViewGroup)view;
 
