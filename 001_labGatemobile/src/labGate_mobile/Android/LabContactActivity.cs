@@ -101,9 +101,8 @@ namespace labGate_mobile.Android
                         args.PutBoolean("TwoPane", twoPane);
                         LabContactInfoFragment fragment = new LabContactInfoFragment();
                         fragment.Arguments = args;
-                        // Add stacks a new fragment in the container on each tap instead of
-                        // replacing the earlier one.
-                        FragmentManager.BeginTransaction().Add(Resource.Id.itemDetailContainer, fragment).Commit();
+                        // Replace swaps out the earlier fragment in the container on each tap.
+                        FragmentManager.BeginTransaction().Replace(Resource.Id.itemDetailContainer, fragment).Commit();
                     }
                     else
                     {
