@@ -139,7 +139,7 @@ namespace labGate_mobile.Android
             }
             catch (System.Net.WebException)
             {
-                Toast.MakeText(activity, Resources.GetString(Resource.String.failedHistory), ToastLength.Short).Show();
+                Toast.MakeText(activity, activity.Resources.GetString(Resource.String.failedHistory), ToastLength.Short).Show();
             }
         }
 

@@ -177,7 +177,7 @@ namespace labGate_mobile.Android
             }
             catch (WebException ex)
             {
-                BaseActivity.HandleWebException(ex, activity, Resources.GetString(Resource.String.loadTrendValueError), false);
+                BaseActivity.HandleWebException(ex, activity, activity.Resources.GetString(Resource.String.loadTrendValueError), false);
             }
         }
 

@@ -361,7 +361,7 @@ namespace labGate_mobile.Android
             }
             catch (System.Net.WebException ex)
             {
-                BaseActivity.HandleWebException(ex, activity, Resources.GetString(Resource.String.load_fail),
+                BaseActivity.HandleWebException(ex, activity, activity.Resources.GetString(Resource.String.load_fail),
                     false);
             }
         }
