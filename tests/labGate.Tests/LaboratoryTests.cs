@@ -34,6 +34,10 @@ namespace labGate.Tests
             Assert.Contains("toast: Phone calls are not possible on this device.", driver.Do("tap tv_labContact_Name:2"));
 
             driver.Do("back");
+            driver.Do("item listLabs 1");
+            driver.Do("tap click_website_lab");
+            Assert.Contains("android.intent.action.VIEW, http://www.samplelab-north.example", driver.Do("dialog yes"));
+            driver.Do("back");
             driver.Do("item listLabs 2");
             Assert.Contains("toast: Phone calls are not possible on this device.", driver.Do("tap click_phone_lab"));
             driver.Do("tab Contacts");

@@ -22,6 +22,7 @@ namespace Android.App
         public Bundle Arguments { get; set; }
         public string Tag { get; internal set; }
         public bool IsHidden { get; internal set; }
+        public bool IsAdded => manager != null && manager.Fragments.Contains(this);
         public View View { get; internal set; }
         public FragmentManager FragmentManager => manager;
         public Resources Resources => Application.Context.Resources;

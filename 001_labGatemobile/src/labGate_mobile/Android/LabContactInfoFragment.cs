@@ -261,9 +261,13 @@ namespace labGate_mobile.Android
                 alert.SetMessage(string.Format(Resources.GetString(Resource.String.open_url), Laboratory.Website));
                 alert.SetPositiveButton(Resource.String.yes, (sender2, e2) =>
                 {
-                    // The website string is passed to Uri.Parse exactly as stored; no scheme is
-                    // added.
+                    // A website stored without a scheme gets http added so that it resolves to a
+                    // browser.
                     var url = global::Android.Net.Uri.Parse(Laboratory.Website);
+                    if (string.IsNullOrEmpty(url.Scheme))
+                    {
+                        url = global::Android.Net.Uri.Parse("http://" + Laboratory.Website.Trim());
+                    }
                     Intent intent = new Intent(Intent.ActionView, url);
                     StartActivity(intent);
                 });

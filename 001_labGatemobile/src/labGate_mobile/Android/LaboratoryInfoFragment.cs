@@ -49,6 +49,7 @@ namespace labGate_mobile.Android
 		private ISharedPreferencesEditor prefEdit;
 		private LinearLayout line_view;
 		private Rect rect;
+		private EventHandler backStackChangedHandler;
 
 		/// <summary>
 		/// The method is async void, so the framework carries on after the first await.
@@ -159,13 +160,13 @@ namespace labGate_mobile.Android
 
 			Logger.Debug("Rect Heigth: " + rect.Height());
 
-			// The handler is registered on the activity's FragmentManager and is never removed, so
-			// it keeps firing for later back stack changes too.
-			activity.FragmentManager.BackStackChanged += delegate
+			// The handler is registered on the activity's FragmentManager and is removed in
+			// OnDestroy, so it keeps firing for later back stack changes while this fragment lives.
+			backStackChangedHandler = delegate
 			{
 				// Compares the tag this fragment was added with, so only that instance restores
 				// its title and tabs.
-				if (this.Tag == "LaboratoryInfoFragment")
+				if (IsAdded && this.Tag == "LaboratoryInfoFragment")
 				{
 					activity.Title = Resources.GetString(Resource.String.labInfo);
 					// With fewer than two entries the history fragment has been popped. The tabs
@@ -182,6 +183,7 @@ namespace labGate_mobile.Android
 				}
 				Logger.Debug("BackStack changed in LaboratoryInfoFragment");
 			};
+			activity.FragmentManager.BackStackChanged += backStackChangedHandler;
 
 		}
 
@@ -207,6 +209,16 @@ namespace labGate_mobile.Android
 		{
 			base.OnStop();
 			Logger.Debug("FragmentOnStop");
+		}
+
+		public override void OnDestroy()
+		{
+			if (backStackChangedHandler != null)
+			{
+				activity.FragmentManager.BackStackChanged -= backStackChangedHandler;
+				backStackChangedHandler = null;
+			}
+			base.OnDestroy();
 		}
 
 		/// <summary>
@@ -384,9 +396,13 @@ namespace labGate_mobile.Android
 				antwort_ja.SetMessage(string.Format(Resources.GetString(Resource.String.open_url), Laboratory.Website));
 				antwort_ja.SetPositiveButton(Resource.String.yes, delegate
 				{
-					// The website text is parsed as is. A value without a scheme may not resolve
-					// to a browser.
+					// The website text is parsed as is. A value without a scheme gets http added
+					// so that it resolves to a browser.
 					global::Android.Net.Uri uri = global::Android.Net.Uri.Parse(Laboratory.Website);
+					if (string.IsNullOrEmpty(uri.Scheme))
+					{
+						uri = global::Android.Net.Uri.Parse("http://" + Laboratory.Website.Trim());
+					}
 					Intent intent = new Intent(Intent.ActionView, uri);
 					StartActivity(intent);
 				});
