@@ -445,8 +445,15 @@ namespace labGate_mobile.Android
                         bu_Login.Enabled = true;
                     }
                 }
-                catch (Exception)
-                { }
+                catch (Exception exp)
+                {
+                    Logger.Debug("Login failed: " + exp.Message);
+                    Toast.MakeText(this, Resources.GetString(Resource.String.webserviceError), ToastLength.Short).Show();
+                    et_user.Enabled = true;
+                    et_password.Enabled = true;
+                    bu_Login.Text = Resources.GetString(Resource.String.login);
+                    bu_Login.Enabled = true;
+                }
             };
 
             // Account request button
