@@ -111,9 +111,9 @@ namespace labGate_mobile.Android
                     {
                         if (pathoFlag == "++")
                         {
-                            // "++" puts the marker at 101 + 25 − 12.5 = 113.5 with the defaults.
-                            // "+" uses integer 15/2, giving 101 + 15 − 7 = 109.
-                            float startX2 = (graphEndX + 25) - (25f / 2);
+                            // "++" puts the marker at 100 + 35 − 10 = 125 with the defaults.
+                            // "+" uses integer 15/2, giving 100 + 15 − 7 = 108.
+                            float startX2 = (graphEndX + 35) - (20f / 2);
                             paletteLowRed.StrokeWidth = 3;
                             paletteLowRed.Color = global::Android.Graphics.Color.Black;
                             canvas.DrawLine(startX2, 0, startX2 + 1, BitmapHeight, paletteLowRed);
@@ -140,7 +140,7 @@ namespace labGate_mobile.Android
                                 {
                                     if (pathoFlag == "--")
                                     {
-                                        float startX2 = ((graphStartX - 25) + (25f / 2));
+                                        float startX2 = ((graphStartX - 35) + (20f / 2));
                                         paletteHighRed.StrokeWidth = 3;
                                         paletteHighRed.Color = global::Android.Graphics.Color.Black;
                                         canvas.DrawLine(startX2, 0, startX2 + 1, BitmapHeight, paletteHighRed);
