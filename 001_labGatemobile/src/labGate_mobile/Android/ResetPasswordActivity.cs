@@ -187,6 +187,12 @@ namespace labGate_mobile.Android
             init();
         }
 
+        protected override void OnDestroy()
+        {
+            isDisposed = true;
+            base.OnDestroy();
+        }
+
         //Email address validation
         public bool IsValidMail(string emailaddress)
         {
