@@ -70,7 +70,7 @@ namespace labGate_mobile.Android
                 case RowMarkerType.Default:
                     // The line is centred at x = 6 * 5 = 30 and spans 6 / 2 = 3 pixels each side,
                     // so 27 to 33.
-                    canvas.DrawRect(new Rect(LineWidth * 5 - LineWidth / 2, Top, LineWidth * 5 + LineWidth / 2, Bottom), paint);
+                    canvas.DrawRect(new Rect(LineWidth * 5 - LineWidth / 2, 0, LineWidth * 5 + LineWidth / 2, Height), paint);
                     Logger.Debug("Top " + Top);
                     Logger.Debug("Bottom " + Bottom);
                     break;
@@ -78,14 +78,14 @@ namespace labGate_mobile.Android
                 case RowMarkerType.Start:
                     // Start draws from the middle down, so the line seems to begin at the dot; End
                     // mirrors this from the top down to the middle.
-                    canvas.DrawRect(new Rect(LineWidth * 5 - LineWidth / 2, Height / 2, LineWidth * 5 + LineWidth / 2, Bottom), paint);
+                    canvas.DrawRect(new Rect(LineWidth * 5 - LineWidth / 2, Height / 2, LineWidth * 5 + LineWidth / 2, Height), paint);
                     // The dot shares the line's centre x of 30 and has radius 10, so it is wider
                     // than the 6-pixel line.
                     canvas.DrawCircle(LineWidth * 5, Height / 2, EllipseRadius, paint);
                     break;
 
                 case RowMarkerType.End:
-                    canvas.DrawRect(new Rect(LineWidth * 5 - LineWidth / 2, Top, LineWidth * 5 + LineWidth / 2, Height / 2), paint);
+                    canvas.DrawRect(new Rect(LineWidth * 5 - LineWidth / 2, 0, LineWidth * 5 + LineWidth / 2, Height / 2), paint);
                     canvas.DrawCircle(LineWidth * 5, Height / 2, EllipseRadius, paint);
                     break;
 
