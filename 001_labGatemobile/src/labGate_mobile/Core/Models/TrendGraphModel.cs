@@ -79,10 +79,14 @@ namespace labGate_mobile.Core.Models
                     }
                 }
             }
-            // One day of padding on each side, since DateTimeAxis uses days as its unit; this
-            // throws if an end point has no time.
-            this.Axes[0].AbsoluteMaximum = DateTimeAxis.ToDouble(points[this.points.Count - 1].ReceiveDateTime.Value) + 1;
-            this.Axes[0].AbsoluteMinimum = DateTimeAxis.ToDouble(points[0].ReceiveDateTime.Value) - 1;
+            // One day of padding on each side, since DateTimeAxis uses days as its unit; the
+            // bounds come from the first and last points that have a time.
+            var timedPoints = this.points.Where(p => p.ReceiveDateTime != null).ToList();
+            if (timedPoints.Count > 0)
+            {
+                this.Axes[0].AbsoluteMaximum = DateTimeAxis.ToDouble(timedPoints[timedPoints.Count - 1].ReceiveDateTime.Value) + 1;
+                this.Axes[0].AbsoluteMinimum = DateTimeAxis.ToDouble(timedPoints[0].ReceiveDateTime.Value) - 1;
+            }
             // Two value units of padding on each side, whatever the scale of the data.
             this.Axes[1].AbsoluteMaximum = maxValue + 2;
             this.Axes[1].AbsoluteMinimum = minValue - 2;
