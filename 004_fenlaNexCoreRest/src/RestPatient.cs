@@ -3,7 +3,7 @@ using fenlaNex.Core.Components;
 using fenlaNex.Core.Api.V2.Common;
 using System;
 using System.Threading.Tasks;
-using lilo = fenlaNex.Core.Service.V1.Patient;
+using PatientService = fenlaNex.Core.Service.V1.Patient;
 
 namespace fenlaNex.Core.Rest
 {
@@ -18,16 +18,16 @@ namespace fenlaNex.Core.Rest
 		/// </summary>
 		private const string RemoteControllerName = "Patient";
 
-		public async Task<lilo.CreateByTemplateResponse> CreateByTemplateAsync(
-			lilo.GetByIdResponse.PatientInfo patient
+		public async Task<PatientService.CreateByTemplateResponse> CreateByTemplateAsync(
+			PatientService.GetByIdResponse.PatientInfo patient
 		)
 		{
-			return await this.Framework.CallRestFunctionAsync<lilo.CreateByTemplateResponse>(
+			return await this.Framework.CallRestFunctionAsync<PatientService.CreateByTemplateResponse>(
 				RemoteImplementationType.Service,
 				1,
 				RemoteControllerName,
 				"CreateByTemplate",
-				new lilo.CreateByTemplateRequest()
+				new PatientService.CreateByTemplateRequest()
 				{
 					Token = this.Framework.AuthenticationToken,
 					Patient = patient
@@ -35,16 +35,16 @@ namespace fenlaNex.Core.Rest
 			);
 		}
 
-		public async Task<lilo.GetByIdResponse> GetByIdAsync(
+		public async Task<PatientService.GetByIdResponse> GetByIdAsync(
 			int patientId
 		)
 		{
-			return await this.Framework.CallRestFunctionAsync<lilo.GetByIdResponse>(
+			return await this.Framework.CallRestFunctionAsync<PatientService.GetByIdResponse>(
 				RemoteImplementationType.Service,
 				1,
 				RemoteControllerName,
 				"GetById",
-				new lilo.GetByIdRequest()
+				new PatientService.GetByIdRequest()
 				{
 					Token = this.Framework.AuthenticationToken,
 					PatientId = patientId
@@ -56,7 +56,7 @@ namespace fenlaNex.Core.Rest
 		/// Because senderIds is a params argument, calling with no ids sends an empty array rather
 		/// than null.
 		/// </summary>
-		public async Task<lilo.GetListDetectResponse> GetListDetectAsync(
+		public async Task<PatientService.GetListDetectResponse> GetListDetectAsync(
 			string firstname,
 			string lastname,
 			DateZero dateOfBirth,
@@ -65,12 +65,12 @@ namespace fenlaNex.Core.Rest
 			params int[] senderIds
 		)
 		{
-			return await this.Framework.CallRestFunctionAsync<lilo.GetListDetectResponse>(
+			return await this.Framework.CallRestFunctionAsync<PatientService.GetListDetectResponse>(
 				RemoteImplementationType.Service,
 				1,
 				RemoteControllerName,
 				"GetListDetect",
-				new lilo.GetListDetectRequest()
+				new PatientService.GetListDetectRequest()
 				{
 					Token = this.Framework.AuthenticationToken,
 					Firstname = firstname,
@@ -83,16 +83,16 @@ namespace fenlaNex.Core.Rest
 			);
 		}
 
-		public async Task<lilo.UpdateByIdResponse> UpdateByIdAsync(
-			lilo.GetByIdResponse.PatientInfo patient
+		public async Task<PatientService.UpdateByIdResponse> UpdateByIdAsync(
+			PatientService.GetByIdResponse.PatientInfo patient
 		)
 		{
-			return await this.Framework.CallRestFunctionAsync<lilo.UpdateByIdResponse>(
+			return await this.Framework.CallRestFunctionAsync<PatientService.UpdateByIdResponse>(
 				RemoteImplementationType.Service,
 				1,
 				RemoteControllerName,
 				"UpdateById",
-				new lilo.UpdateByIdRequest()
+				new PatientService.UpdateByIdRequest()
 				{
 					Token = this.Framework.AuthenticationToken,
 					Patient = patient
@@ -100,16 +100,16 @@ namespace fenlaNex.Core.Rest
 			);
 		}
 
-		public async Task<lilo.GetListBySenderIdResponse> GetListBySenderIdAsync(
+		public async Task<PatientService.GetListBySenderIdResponse> GetListBySenderIdAsync(
 			int senderId
 		)
 		{
-			return await this.Framework.CallRestFunctionAsync<lilo.GetListBySenderIdResponse>(
+			return await this.Framework.CallRestFunctionAsync<PatientService.GetListBySenderIdResponse>(
 				RemoteImplementationType.Service,
 				1,
 				RemoteControllerName,
 				"GetListBySenderId",
-				new lilo.GetListBySenderIdRequest()
+				new PatientService.GetListBySenderIdRequest()
 				{
 					Token = this.Framework.AuthenticationToken,
 					SenderId = senderId
@@ -130,16 +130,16 @@ namespace fenlaNex.Core.Rest
             this.Framework = framework;
         }
 
-		public lilo.CreateByTemplateResponse CreateByTemplate(
-            lilo.GetByIdResponse.PatientInfo patient
+		public PatientService.CreateByTemplateResponse CreateByTemplate(
+            PatientService.GetByIdResponse.PatientInfo patient
         )
 		{
-			return this.Framework.CallRestFunction<lilo.CreateByTemplateResponse>(
+			return this.Framework.CallRestFunction<PatientService.CreateByTemplateResponse>(
 				RemoteImplementationType.Service,
 				1,
 				RemoteControllerName,
 				"CreateByTemplate",
-				new lilo.CreateByTemplateRequest()
+				new PatientService.CreateByTemplateRequest()
 				{
 					Token = this.Framework.AuthenticationToken,
 					Patient = patient
@@ -147,16 +147,16 @@ namespace fenlaNex.Core.Rest
 			);
 		}
 
-        public lilo.GetByIdResponse GetById(
+        public PatientService.GetByIdResponse GetById(
             int patientId
         )
         {
-			return this.Framework.CallRestFunction<lilo.GetByIdResponse>(
+			return this.Framework.CallRestFunction<PatientService.GetByIdResponse>(
 				RemoteImplementationType.Service,
 				1,
 				RemoteControllerName,
 				"GetById",
-				new lilo.GetByIdRequest()
+				new PatientService.GetByIdRequest()
 				{
 					Token = this.Framework.AuthenticationToken,
 					PatientId = patientId
@@ -164,7 +164,7 @@ namespace fenlaNex.Core.Rest
 			);
 		}
 
-        public lilo.GetListDetectResponse GetListDetect(
+        public PatientService.GetListDetectResponse GetListDetect(
 			string firstname,
 			string lastname,
 			DateZero dateOfBirth,
@@ -173,12 +173,12 @@ namespace fenlaNex.Core.Rest
 			params int[] senderIds
 		)
 		{
-			return this.Framework.CallRestFunction<lilo.GetListDetectResponse>(
+			return this.Framework.CallRestFunction<PatientService.GetListDetectResponse>(
 				RemoteImplementationType.Service,
 				1,
 				RemoteControllerName,
 				"GetListDetect",
-				new lilo.GetListDetectRequest()
+				new PatientService.GetListDetectRequest()
 				{
 					Token = this.Framework.AuthenticationToken,
 					Firstname = firstname,
@@ -191,16 +191,16 @@ namespace fenlaNex.Core.Rest
 			);
 		}
 
-		public lilo.UpdateByIdResponse UpdateById(
-            lilo.GetByIdResponse.PatientInfo patient
+		public PatientService.UpdateByIdResponse UpdateById(
+            PatientService.GetByIdResponse.PatientInfo patient
         )
 		{
-			return this.Framework.CallRestFunction<lilo.UpdateByIdResponse>(
+			return this.Framework.CallRestFunction<PatientService.UpdateByIdResponse>(
 				RemoteImplementationType.Service,
 				1,
 				RemoteControllerName,
 				"UpdateById",
-				new lilo.UpdateByIdRequest()
+				new PatientService.UpdateByIdRequest()
 				{
 					Token = this.Framework.AuthenticationToken,
 					Patient = patient
@@ -208,16 +208,16 @@ namespace fenlaNex.Core.Rest
 			);
 		}
 
-		public lilo.GetListBySenderIdResponse GetListBySenderId(
+		public PatientService.GetListBySenderIdResponse GetListBySenderId(
 			int senderId
 		)
 		{
-			return this.Framework.CallRestFunction<lilo.GetListBySenderIdResponse>(
+			return this.Framework.CallRestFunction<PatientService.GetListBySenderIdResponse>(
 				RemoteImplementationType.Service,
 				1,
 				RemoteControllerName,
 				"GetListBySenderId",
-				new lilo.GetListBySenderIdRequest()
+				new PatientService.GetListBySenderIdRequest()
 				{
 					Token = this.Framework.AuthenticationToken,
 					SenderId = senderId

@@ -1,7 +1,7 @@
 using fenlaNex.Core.Api;
 using System;
 using System.Threading.Tasks;
-using lilo = fenlaNex.Core.Service.V1.Profile;
+using ProfileService = fenlaNex.Core.Service.V1.Profile;
 
 namespace fenlaNex.Core.Rest
 {
@@ -100,16 +100,16 @@ namespace fenlaNex.Core.Rest
             this.Framework = framework;
         }
 
-		public lilo.GetByIdResponse GetById(
+		public ProfileService.GetByIdResponse GetById(
 			int profileId
 		)
 		{
-			return this.Framework.CallRestFunction<lilo.GetByIdResponse>(
+			return this.Framework.CallRestFunction<ProfileService.GetByIdResponse>(
 				RemoteImplementationType.Service,
 				1,
 				RemoteControllerName,
 				"GetById",
-				new lilo.GetByIdRequest()
+				new ProfileService.GetByIdRequest()
 				{
 					Token = this.Framework.AuthenticationToken,
 					ProfileId = profileId
@@ -117,14 +117,14 @@ namespace fenlaNex.Core.Rest
 			);
 		}
 
-		public lilo.GetListByMultipleLaboratoryIdsResponse GetListByMultipleLaboratoryIds(int[] laboratoryIds)
+		public ProfileService.GetListByMultipleLaboratoryIdsResponse GetListByMultipleLaboratoryIds(int[] laboratoryIds)
         {
-            return this.Framework.CallRestFunction<lilo.GetListByMultipleLaboratoryIdsResponse>(
+            return this.Framework.CallRestFunction<ProfileService.GetListByMultipleLaboratoryIdsResponse>(
                 RemoteImplementationType.Service,
                 1,
                 RemoteControllerName,
                 "GetListByMultipleLaboratoryIds",
-                new lilo.GetListByMultipleLaboratoryIdsRequest()
+                new ProfileService.GetListByMultipleLaboratoryIdsRequest()
                 {
                     Token = this.Framework.AuthenticationToken,
                     LaboratoryIds = laboratoryIds
@@ -132,14 +132,14 @@ namespace fenlaNex.Core.Rest
             );
         }
 
-		public lilo.GetListByMultipleSenderIdsResponse GetListByMultipleSenderIds(int[] senderIds)
+		public ProfileService.GetListByMultipleSenderIdsResponse GetListByMultipleSenderIds(int[] senderIds)
 		{
-			return this.Framework.CallRestFunction<lilo.GetListByMultipleSenderIdsResponse>(
+			return this.Framework.CallRestFunction<ProfileService.GetListByMultipleSenderIdsResponse>(
 				RemoteImplementationType.Service,
 				1,
 				RemoteControllerName,
 				"GetListByMultipleSenderIds",
-				new lilo.GetListByMultipleSenderIdsRequest()
+				new ProfileService.GetListByMultipleSenderIdsRequest()
 				{
 					Token = this.Framework.AuthenticationToken,
                     SenderIds = senderIds
@@ -147,14 +147,14 @@ namespace fenlaNex.Core.Rest
 			);
 		}
 
-        public lilo.GetListByMultipleFormIdsResponse GetListByMultipleFormIds(int[] formIds)
+        public ProfileService.GetListByMultipleFormIdsResponse GetListByMultipleFormIds(int[] formIds)
         {
-            return this.Framework.CallRestFunction<lilo.GetListByMultipleFormIdsResponse>(
+            return this.Framework.CallRestFunction<ProfileService.GetListByMultipleFormIdsResponse>(
                 RemoteImplementationType.Service,
                 1,
                 RemoteControllerName,
                 "GetListByMultipleFormIds",
-                new lilo.GetListByMultipleFormIdsRequest()
+                new ProfileService.GetListByMultipleFormIdsRequest()
                 {
                     Token = this.Framework.AuthenticationToken,
                     FormIds = formIds

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace labGate.Tests
 {
-    /// <summary>Issue 7: laboratory contacts, a result's laboratory with messages, and the request directory, driven from the Device.</summary>
+    /// <summary>Laboratory contacts, a result's laboratory with messages, and the request directory, driven from the Device.</summary>
     [Collection("App")]
     public class LaboratoryTests
     {
