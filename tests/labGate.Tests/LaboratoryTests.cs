@@ -1,4 +1,5 @@
 using System.Linq;
+using LabServer;
 using Xunit;
 
 namespace labGate.Tests
@@ -34,9 +35,17 @@ namespace labGate.Tests
             Assert.Contains("toast: Phone calls are not possible on this device.", driver.Do("tap tv_labContact_Name:2"));
 
             driver.Do("back");
+            var vogel = Store.ById(fixture.Server.Data["Laboratories"], 2)["Contacts"][0];
+            vogel["Picture"] = null;
+            vogel["Phone"] = null;
             driver.Do("item listLabs 1");
             driver.Do("tap click_website_lab");
             Assert.Contains("android.intent.action.VIEW, http://www.samplelab-north.example", driver.Do("dialog yes"));
+            driver.Do("tab Contacts");
+            Assert.Equal("Dr. Lena Vogel", driver.Text("tv_labContact_Name"));
+            var screen = driver.Do("tap tv_labContact_Name");
+            Assert.DoesNotContain("AndroidRuntime", screen);
+            Assert.DoesNotContain("Call Vogel", screen);
             driver.Do("back");
             driver.Do("item listLabs 2");
             Assert.Contains("toast: Phone calls are not possible on this device.", driver.Do("tap click_phone_lab"));

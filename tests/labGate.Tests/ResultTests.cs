@@ -1,10 +1,12 @@
 using System;
 using System.Linq;
 using Android.Views;
+using Android.Widget;
 using Device;
 using LabServer;
 using Newtonsoft.Json.Linq;
 using OxyPlot.Series;
+using StandIn;
 using Xunit;
 
 namespace labGate.Tests
@@ -48,8 +50,18 @@ namespace labGate.Tests
             Assert.Equal(20, Rows(d));
             Assert.Matches(@"^\w+, \w+$", d.Text("tv1"));
             Assert.Matches(@"^[♂♀⚪], \d+, \d\d/\d\d/\d{4}$", d.Text("tv2"));
+            // a search submitted while the next page is loading
+            Phone.Run(() => { var sv = d.Find<ScrollView>("dashScroll"); sv.ScrollTo(0, sv.MaxScrollY); d.Find<SearchView>("dashSearch").SetQuery("240107", true); });
+            d.Do("show");
+            Assert.Equal(1, Rows(d));
+            Assert.Equal("Schmidt, Maria", d.Text("tv1"));
+            d.Do("tap search_close_btn");
+            Assert.Equal(20, Rows(d));
             d.Do("swipe dashScroll up");
             Assert.Equal(Math.Min(all, 40), Rows(d));
+            int scrollY = d.Find("dashScroll").ScrollY;
+            d.Do("show");
+            Assert.Equal(scrollY, d.Find("dashScroll").ScrollY);
 
             d.Do("tap tv_counter_urgent");
             Assert.Equal(Counter(d, "tv_counter_urgent"), Rows(d));
@@ -102,6 +114,11 @@ namespace labGate.Tests
             d.Do("tap docName");
             Assert.Contains("external activity: android.intent.action.VIEW", d.Screen);
             Assert.Contains("application/pdf", d.Screen);
+
+            lock (fixture.Server.Data) fixture.Server.Data.Sessions.Clear();
+            d.Do("tap docName");
+            Assert.DoesNotContain("AndroidRuntime", d.Screen);
+            Assert.Equal("labGate_mobile.Android.MainActivity", d.Activity.GetType().FullName);
         }
 
         [Fact]

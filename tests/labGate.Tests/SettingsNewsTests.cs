@@ -50,6 +50,9 @@ namespace labGate.Tests
             Assert.Equal("labGate_mobile.Android.ChangePasswordActivity", driver.Activity.GetType().FullName);
             Assert.True(driver.Shows("et_cp_old_password"));
             driver.Do("back");
+            // the settings screen started again: still one save per toggle
+            var checkedChange = typeof(CompoundButton).GetField("CheckedChange", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            Assert.Single(((System.Delegate)checkedChange.GetValue(driver.Find("tb_news"))).GetInvocationList());
             Assert.Equal("Fingerprint", driver.Text("textRow:1"));
             driver.Do("tap textRow:1");
             Assert.Equal("labGate_mobile.Android.TouchIdActivity", driver.Activity.GetType().FullName);

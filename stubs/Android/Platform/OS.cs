@@ -83,14 +83,11 @@ namespace Android.OS
         }
     }
 
-    /// <summary>Storage folders, under Phone.DataDirectory.</summary>
+    /// <summary>Storage folder names.</summary>
     public static class Environment
     {
         public const string DirectoryDownloads = "Download";
         /// <summary>The platform's download cache folder ("/cache", as the path Android gives).</summary>
         public static Java.IO.File DownloadCacheDirectory => new Java.IO.File("/cache");
-
-        public static Java.IO.File GetExternalStoragePublicDirectory(string type)
-            => new Java.IO.File(System.IO.Path.Combine(Phone.DataDirectory, "sdcard", type));
     }
 }

@@ -56,8 +56,9 @@ namespace labGate_mobile.Android
             view_lab_info = renderLabInfo();
             // OnCreate is async void, so the framework continues with OnCreateView while this
             // await is pending, and an exception thrown after this point cannot be caught by the
-            // caller.
+            // caller. The user may have left the screen meanwhile.
             view_lab_contacts = await renderLabContacts();
+            if (!IsAdded) return;
 
             Logger.Debug("OnCreate - Tabs");
 
@@ -302,7 +303,7 @@ namespace labGate_mobile.Android
                 if (eVIP.Count == 0)
                 {
                     TextView tv = (view.FindViewById(Resource.Id.tv_hint_no_contacts) as TextView);
-                    tv.Text = Resources.GetString(Resource.String.noContactsAvailable);
+                    tv.Text = activity.Resources.GetString(Resource.String.noContactsAvailable);
                     tv.Visibility = ViewStates.Visible;
                     pb_loadContacts.Visibility = ViewStates.Gone;
                 }
@@ -316,9 +317,10 @@ namespace labGate_mobile.Android
                     TextView tv_position = contactView.FindViewById<TextView>(Resource.Id.tv_labContact_position);
                     TextView tv_phone = contactView.FindViewById<TextView>(Resource.Id.tv_labContact_phone);
 
-                    // DecodeByteArray reads the whole Picture array; a contact must carry a
-                    // picture, since a null array fails at Length.
-                    tv_picture.SetImageBitmap(BitmapFactory.DecodeByteArray(contact.Picture, 0, contact.Picture.Length));
+                    // DecodeByteArray reads the whole Picture array; a contact without a
+                    // picture keeps the empty image.
+                    if (contact.Picture != null)
+                        tv_picture.SetImageBitmap(BitmapFactory.DecodeByteArray(contact.Picture, 0, contact.Picture.Length));
                     // Joins title, first name and name with single spaces, leaving out an empty
                     // title or first name. For example, title "Dr.", empty first name and name
                     // "Meier" give "Dr. Meier".
@@ -344,6 +346,8 @@ namespace labGate_mobile.Android
 
                     contactView.Click += (sender, e) =>
                     {
+                        // A contact without a number has nothing to call.
+                        if (string.IsNullOrEmpty(contact.Phone)) return;
                         // A number that contains any letter cannot be dialed, so the user gets a
                         // toast instead of a call prompt.
                         if (!contact.Phone.Any(char.IsLetter))

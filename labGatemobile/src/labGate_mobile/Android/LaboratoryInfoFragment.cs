@@ -100,12 +100,15 @@ namespace labGate_mobile.Android
 			{
 				historyAvailable = false;
 			}
+			// The user may have left the screen while a request was running.
+			if (!IsAdded) return;
 			// historyAvailable must be settled before renderLabMessage runs, because that method
 			// reads it once to enable or disable the history button.
 			view_lab_info = renderLabInfo();
 			// The contacts tab is built only after its network call finishes, so all three tabs
 			// appear together once loading is done.
 			view_lab_contacts = await renderLabContacts();
+			if (!IsAdded) return;
 			view_lab_message = renderLabMessage();
 
 			view_lab_info.Visibility = ViewStates.Visible;
@@ -434,7 +437,7 @@ namespace labGate_mobile.Android
 				if (contacts.Count == 0)
 				{
 					TextView tv_no_contacts = v.FindViewById<TextView>(Resource.Id.tv_hint_no_contacts);
-					tv_no_contacts.Text = Resources.GetString(Resource.String.noContactsAvailable);
+					tv_no_contacts.Text = activity.Resources.GetString(Resource.String.noContactsAvailable);
 					tv_no_contacts.Visibility = ViewStates.Visible;
 					pb_loadContacts.Visibility = ViewStates.Gone;
 				}
@@ -450,15 +453,18 @@ namespace labGate_mobile.Android
 						TextView tv_position = contactView.FindViewById<TextView>(Resource.Id.tv_labContact_position);
 						TextView tv_phone = contactView.FindViewById<TextView>(Resource.Id.tv_labContact_phone);
 
-						// Assumes every contact carries picture bytes. DecodeByteArray returns
-						// null for data it cannot decode, which leaves the image empty.
-						iv_contact.SetImageBitmap(BitmapFactory.DecodeByteArray(contact.Picture, 0, contact.Picture.Length));
+						// A contact without picture bytes keeps the empty image. DecodeByteArray
+						// returns null for data it cannot decode, which leaves the image empty.
+						if (contact.Picture != null)
+							iv_contact.SetImageBitmap(BitmapFactory.DecodeByteArray(contact.Picture, 0, contact.Picture.Length));
 						tv_name.Text = contact.Name;
 						tv_position.Text = contact.Position;
 						tv_phone.Text = contact.Phone;
 
 						contactView.Click += delegate
 						{
+							// A contact without a number has nothing to call.
+							if (string.IsNullOrEmpty(contact.Phone)) return;
 							// A contact phone holding any letter is treated as not callable and
 							// shows a toast instead.
 							if (!contact.Phone.Any(char.IsLetter))

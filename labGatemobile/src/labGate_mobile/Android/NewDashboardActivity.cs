@@ -125,6 +125,7 @@ namespace labGate_mobile.Android {
         private TextView filterBadge;
 
         volatile int fetchingInProgress = 0;
+        Filter? reloadFilter = null;
         volatile int fetchScrollProcess = 0;
 
         #region Init
@@ -625,6 +626,7 @@ namespace labGate_mobile.Android {
                 ActivityExtender.ExtendedDebugOut("Is in Query Submit "+e.Query);
                 dashProgress.Visibility = ViewStates.Visible;
                 dashProgress.Animate();
+                dashList.RemoveView(progress);
                 dashList.AddView(progress);
                 searchTerm = e.Query;
                 dashSearch.ClearFocus();
@@ -720,15 +722,20 @@ namespace labGate_mobile.Android {
                 menu.ShowAsDropDown(counter, 0, -250);
             }
             
-            // A new Touch handler is added on every long press. Releasing the finger dismisses the
-            // current popup.
-            counter.Touch += (sender1, e1) =>
+            // Releasing the finger dismisses the current popup. The handler is attached once per
+            // counter.
+            counter.Touch -= Counter_Touch;
+            counter.Touch += Counter_Touch;
+        }
+
+        void Counter_Touch(object sender, View.TouchEventArgs e1)
+        {
+            if (e1.Event.Action == MotionEventActions.Up && menu != null)
             {
-                if (e1.Event.Action == MotionEventActions.Up && menu != null)
-                {
-                    menu.Dismiss();
-                }
-            };
+                menu.Dismiss();
+            }
+            // The touch is left to the counter, so its click still works.
+            e1.Handled = false;
         }
 
         protected void CheckFilterImageWithBadge(List<ResultFilter> filter)
@@ -863,10 +870,13 @@ namespace labGate_mobile.Android {
 
         protected async void FetchNextRows(Filter filter, List<ResultFilter> resultFilter = null) {
             this.hasAdditionalData = true;
-            // Re-entry guard. A second fetch that starts while one is in flight returns at once
-            // and loads nothing. hasAdditionalData has already been set to true above, before this
-            // check. fetchingInProgress is reset to 0 at the end, including after a WebException.
+            // Re-entry guard. A second fetch that starts while one is in flight returns at once;
+            // if it restarts the list (startIndex 0), it is kept in reloadFilter and runs when the
+            // running fetch returns, whose rows are then dropped. hasAdditionalData has already
+            // been set to true above, before this check. fetchingInProgress is reset to 0 at the
+            // end, including after a WebException.
             if (System.Threading.Interlocked.Exchange(ref fetchingInProgress, 1) == 1){
+                if (startIndex == 0) reloadFilter = filter;
                 return;
             }
             Filterable = false;
@@ -891,7 +901,13 @@ namespace labGate_mobile.Android {
                     // SearchType is ORed again with the archive flag taken from the intent's
                     // SearchType string. The counter click handlers already include that flag, so
                     // the request always carries either NotArchived or Archived.
+                    reloadFilter = null;
                     IList<GetNewestResultResponse> results = await App.WebCore.Result.SearchAsync(this.searchTerm, SearchType | (SearchTypeString == ResultSearchType.NotArchived.ToString() ? ResultSearchType.NotArchived : ResultSearchType.Archived), ResultSearchOrderType.Date, StartDate, EndDate, startIndex, resultCount, resultFilter);
+                    if (reloadFilter != null) {
+                        fetchingInProgress = 0;
+                        FetchNextRows(reloadFilter.Value, resultFilter);
+                        return;
+                    }
                     // Paging advances by the number of rows actually returned. With 45 matches and
                     // resultCount 20, startIndex goes 0, then 20, then 40, then 45.
                     startIndex += results.Count;
@@ -1158,16 +1174,20 @@ namespace labGate_mobile.Android {
 
         protected void SmoothScroll() {
         
-            // Only the first call gets past this guard, because nothing in this class resets
-            // fetchScrollProcess. So the GlobalLayout handler is attached at most once per
-            // activity, and from then on every global layout pass scrolls down by one row height.
+            // The GlobalLayout handler is attached at most once at a time: it scrolls down by one
+            // row height on the next global layout pass, then detaches itself and resets
+            // fetchScrollProcess.
             if (System.Threading.Interlocked.Exchange(ref fetchScrollProcess, 1) == 1){
                 Logger.Debug("Fetching already in progress. Skip.");
                 return;
             }
-            dashScroll.ViewTreeObserver.GlobalLayout += (sender1, e1) => { 
+            EventHandler scrollOnLayout = null;
+            scrollOnLayout = (sender1, e1) => { 
+                dashScroll.ViewTreeObserver.GlobalLayout -= scrollOnLayout;
+                fetchScrollProcess = 0;
                 dashScroll.SmoothScrollBy(0, MinRowHeight); 
             };
+            dashScroll.ViewTreeObserver.GlobalLayout += scrollOnLayout;
         }
 
         /// <summary>

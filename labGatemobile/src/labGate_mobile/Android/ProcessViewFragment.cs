@@ -37,6 +37,7 @@ namespace labGate_mobile.Android
         GetResultDetailResponseResultEntry ResultDetails;
         PatientData Patient;
         LayoutInflater inflater;
+        EventHandler backStackChangedHandler;
 
         //Patient Info
         string patientData = "";
@@ -97,13 +98,15 @@ namespace labGate_mobile.Android
 
             activity.ActionBar.NavigationMode = ActionBarNavigationMode.Standard;
 
-            activity.FragmentManager.BackStackChanged += (sender, e) =>
+            // Detached in OnDestroy.
+            backStackChangedHandler = (sender, e) =>
             {
                 if (this.Tag == "ProcessViewFragment")
                 {
                     activity.Title = Resources.GetString(Resource.String.process);
                 }
             };
+            activity.FragmentManager.BackStackChanged += backStackChangedHandler;
 
             inflater = LayoutInflater.From(activity);
 
@@ -134,6 +137,8 @@ namespace labGate_mobile.Android
             {
                 // Both date-range arguments are null.
                 var trendPoints = await App.WebCore.Result.GetValueTrendAsync(Patient.Id, ResultDetails.Test.Ident, null, null);
+                // The user may have left while the data was loading.
+                if (!IsAdded) return;
 
                 //Hide the processbar
                 pbLoadData.Visibility = ViewStates.Gone;
@@ -204,6 +209,16 @@ namespace labGate_mobile.Android
             llDiagnosis.Visibility = ViewStates.Gone;
 
             return rootView;
+        }
+
+        public override void OnDestroy()
+        {
+            if (backStackChangedHandler != null)
+            {
+                activity.FragmentManager.BackStackChanged -= backStackChangedHandler;
+                backStackChangedHandler = null;
+            }
+            base.OnDestroy();
         }
         #endregion
 

@@ -64,6 +64,7 @@ namespace labGate_mobile.Android
         View rootView;
         ISharedPreferences prefs;
         ISharedPreferencesEditor prefEdit;
+        EventHandler backStackChangedHandler;
 
         Dictionary<Color, Bitmap> pathoBitmap = new Dictionary<Color, Bitmap>();
 
@@ -177,8 +178,9 @@ namespace labGate_mobile.Android
             prefEdit = prefs.Edit();
             // The title is reset whenever the back stack changes, so it comes back after an
             // analyte or lab fragment pushed on top of this one is popped. The tag check limits
-            // this to the instance added under "ResultDetailFragment".
-            activity.FragmentManager.BackStackChanged +=
+            // this to the instance added under "ResultDetailFragment". The handler is detached in
+            // OnDestroy.
+            backStackChangedHandler =
                 (sender, e) =>
                 {
                     if (Tag == "ResultDetailFragment")
@@ -186,6 +188,7 @@ namespace labGate_mobile.Android
                         this.SetActivityTitle(Result.Type);
                     }
                 };
+            activity.FragmentManager.BackStackChanged += backStackChangedHandler;
             this.SetActivityTitle(Result.Type);
             // The title is saved to the app's private preferences under "ResultTitle".
             prefEdit.PutString("ResultTitle", activity.Title);
@@ -980,8 +983,17 @@ namespace labGate_mobile.Android
 
                             if (!settings.GetConfirmedAdvancedPDFOptions()) return;
 
-                            GetResultDetailResponseDocument response =
-                                await App.WebCore.Result.GetResultDocumentAsync(document.Id);
+                            GetResultDetailResponseDocument response;
+                            try
+                            {
+                                response = await App.WebCore.Result.GetResultDocumentAsync(document.Id);
+                            }
+                            catch (System.Net.WebException ex)
+                            {
+                                BaseActivity.HandleWebException(ex, activity,
+                                    activity.Resources.GetString(Resource.String.noInternet), false);
+                                return;
+                            }
                             Logger.Debug($"responseId = {response.Id}");
 
 
@@ -995,12 +1007,12 @@ namespace labGate_mobile.Android
 
                             // get Path where the file has to be stored on disk
                             Java.IO.File documentsFolder = null;
-                            // On API 21 and lower the public Downloads folder is used. Newer
-                            // versions use a subfolder of the app's external files directory.
+                            // On API 21 and lower the app's own Downloads folder is used, so
+                            // other apps cannot read the report. Newer versions use a subfolder of
+                            // the app's external files directory.
                             if ((int)global::Android.OS.Build.VERSION.SdkInt <= 21)
                             {
-                                documentsFolder = global::Android.OS.Environment
-                                    .GetExternalStoragePublicDirectory(global::Android.OS.Environment.DirectoryDownloads);
+                                documentsFolder = Context.GetExternalFilesDir(global::Android.OS.Environment.DirectoryDownloads);
                             }
                             else
                             {
@@ -1313,8 +1325,8 @@ namespace labGate_mobile.Android
             App.FontManager.MarkAsFontAwesomeIcon(cumResultImage,
                 FontAwesomeIcons.FACumResult);
 
-            // In two-pane mode this opens LaboratoryInfoFragment with just the result id. In
-            // single-pane mode it starts CumulativeResultActivity.
+            // In two-pane mode this opens CumulativeResultFragment with just the result id. In
+            // single-pane mode it starts CumulativeResultActivity, which hosts the same fragment.
             row.Click += (sender, e) =>
             {
                 if (Arguments.GetBoolean("TwoPane", false))
@@ -1324,13 +1336,13 @@ namespace labGate_mobile.Android
                         Result.Id);
                     fragmentBundle.PutBoolean("TwoPane",
                         Arguments.GetBoolean("TwoPane", false));
-                    LaboratoryInfoFragment laboratoryFragment = new LaboratoryInfoFragment();
-                    laboratoryFragment.Arguments = fragmentBundle;
+                    CumulativeResultFragment cumulativeFragment = new CumulativeResultFragment();
+                    cumulativeFragment.Arguments = fragmentBundle;
                     this.Activity.FragmentManager.BeginTransaction()
                         .Add(Resource.Id.itemDetailContainer,
-                            laboratoryFragment,
-                            "LaboratoryInfoFragment")
-                        .AddToBackStack("LaboratoryInfoFragment")
+                            cumulativeFragment,
+                            "CumulativeResultFragment")
+                        .AddToBackStack("CumulativeResultFragment")
                         .Hide(this)
                         .Commit();
                 }
@@ -1416,6 +1428,16 @@ namespace labGate_mobile.Android
         public override void OnStop()
         {
             base.OnStop();
+        }
+
+        public override void OnDestroy()
+        {
+            if (backStackChangedHandler != null)
+            {
+                activity.FragmentManager.BackStackChanged -= backStackChangedHandler;
+                backStackChangedHandler = null;
+            }
+            base.OnDestroy();
         }
 
         public override void OnResume()

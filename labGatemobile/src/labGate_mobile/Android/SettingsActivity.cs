@@ -116,7 +116,7 @@ namespace labGate_mobile.Android
 
 
 		/// <summary>
-		/// The switches are set from the server before the change handlers are attached, so filling
+		/// The switches are set from the server while the change handlers are detached, so filling
 		/// them in does not trigger a save.
 		/// </summary>
 		async void refresh_push_buttons()
@@ -129,6 +129,14 @@ namespace labGate_mobile.Android
 			Switch tb_patho_result = FindViewById<Switch>(Resource.Id.tb_patho_result);
 			Switch tb_highPatho_result = FindViewById<Switch>(Resource.Id.tb_highPatho_result);
 			Switch tb_news = FindViewById<Switch>(Resource.Id.tb_news);
+
+			// Attached again below; this start must not add a second handler to each switch.
+			tb_normal_result.CheckedChange -= PushSwitch_CheckedChange;
+			tb_urgent_result.CheckedChange -= PushSwitch_CheckedChange;
+			tb_confirmable_result.CheckedChange -= PushSwitch_CheckedChange;
+			tb_patho_result.CheckedChange -= PushSwitch_CheckedChange;
+			tb_highPatho_result.CheckedChange -= PushSwitch_CheckedChange;
+			tb_news.CheckedChange -= PushSwitch_CheckedChange;
 
 			try
 			{
@@ -158,12 +166,17 @@ namespace labGate_mobile.Android
 			}
 
 			// Attached even when loading fails, so a later toggle still tries to save.
-			tb_normal_result.CheckedChange += (b, e) => { savePushSettings(); };
-			tb_urgent_result.CheckedChange += (b, e) => { savePushSettings(); };
-			tb_confirmable_result.CheckedChange += (b, e) => { savePushSettings(); };
-			tb_patho_result.CheckedChange += (b, e) => { savePushSettings(); };
-			tb_highPatho_result.CheckedChange += (b, e) => { savePushSettings(); };
-			tb_news.CheckedChange += (b, e) => { savePushSettings(); };
+			tb_normal_result.CheckedChange += PushSwitch_CheckedChange;
+			tb_urgent_result.CheckedChange += PushSwitch_CheckedChange;
+			tb_confirmable_result.CheckedChange += PushSwitch_CheckedChange;
+			tb_patho_result.CheckedChange += PushSwitch_CheckedChange;
+			tb_highPatho_result.CheckedChange += PushSwitch_CheckedChange;
+			tb_news.CheckedChange += PushSwitch_CheckedChange;
+		}
+
+		void PushSwitch_CheckedChange(object sender, CompoundButton.CheckedChangeEventArgs e)
+		{
+			savePushSettings();
 		}
 
 

@@ -35,6 +35,7 @@ namespace labGate_mobile.Android
         private TextView rightLabel;
         private string patientBirthDate = "";
         private TextView rightData;
+        private EventHandler backStackChangedHandler;
         
 
         /// <summary>
@@ -53,17 +54,19 @@ namespace labGate_mobile.Android
             // -------- set Action bar title ---------
             activity = this.Activity;
             // The title is set on every back stack change rather than once, so it comes back when
-            // the user returns to this fragment from one pushed on top of it.
-            activity.FragmentManager.BackStackChanged += (sender, e) =>
+            // the user returns to this fragment from one pushed on top of it. The handler is
+            // detached in OnDestroy.
+            backStackChangedHandler = (sender, e) =>
             {
                 // Only applies when the fragment was added with this exact tag; under any other
                 // tag the title is left alone.
                 if (this.Tag == "TrendGraphFragment")
                     activity.Title = Resources.GetString(Resource.String.process); 
             };
+            activity.FragmentManager.BackStackChanged += backStackChangedHandler;
 
             // gender symbol
-            patientData = patient.Gender == Gender.Female ? "♂ " : patient.Gender == Gender.Male ? "♀ " : "";
+            patientData = patient.Gender == Gender.Male ? "♂ " : patient.Gender == Gender.Female ? "♀ " : "";
 
             // Name
             // [Lastname],
@@ -111,7 +114,16 @@ namespace labGate_mobile.Android
                                     
             return rootView;
         }
-        
+
+        public override void OnDestroy()
+        {
+            if (backStackChangedHandler != null)
+            {
+                activity.FragmentManager.BackStackChanged -= backStackChangedHandler;
+                backStackChangedHandler = null;
+            }
+            base.OnDestroy();
+        }
     }
 
 }
