@@ -728,14 +728,14 @@ namespace labGate_mobile.Android {
             counter.Touch += Counter_Touch;
         }
 
-        void Counter_Touch(object sender, View.TouchEventArgs e1)
+        void Counter_Touch(object sender, View.TouchEventArgs e)
         {
-            if (e1.Event.Action == MotionEventActions.Up && menu != null)
+            if (e.Event.Action == MotionEventActions.Up && menu != null)
             {
                 menu.Dismiss();
             }
             // The touch is left to the counter, so its click still works.
-            e1.Handled = false;
+            e.Handled = false;
         }
 
         protected void CheckFilterImageWithBadge(List<ResultFilter> filter)
@@ -898,10 +898,10 @@ namespace labGate_mobile.Android {
                         searchTerm = patient.Lastname +" "+ patient.Firstname + " " + (patient.DateOfBirth != null ? patient.DateOfBirth.ToShortDateString() : "");
                     }
                     
+                    reloadFilter = null;
                     // SearchType is ORed again with the archive flag taken from the intent's
                     // SearchType string. The counter click handlers already include that flag, so
                     // the request always carries either NotArchived or Archived.
-                    reloadFilter = null;
                     IList<GetNewestResultResponse> results = await App.WebCore.Result.SearchAsync(this.searchTerm, SearchType | (SearchTypeString == ResultSearchType.NotArchived.ToString() ? ResultSearchType.NotArchived : ResultSearchType.Archived), ResultSearchOrderType.Date, StartDate, EndDate, startIndex, resultCount, resultFilter);
                     if (reloadFilter != null) {
                         fetchingInProgress = 0;
